@@ -45,8 +45,8 @@ public class GameGoliath : Mit_Goliath_Native.GoliathManager
 	
 	void Start()
 	{
-        // _OnSessionBegin does not set sessionGuard, so while it stays false every start or resume
-        // makes a new session ID.
+        // _OnSessionBegin sets sessionGuard once user_id is known; until then each start or resume
+        // tries again with a new session ID.
         if (!sessionGuard) _OnSessionBegin();
 	}
 	
@@ -85,6 +85,7 @@ public class GameGoliath : Mit_Goliath_Native.GoliathManager
 
         SetUserId(user_id);
         SetSessionId(sessionId);
+        sessionGuard = true;
 
         // The flag is set before sending, so client init goes out at most once per component even
         // when sessions restart on resume.

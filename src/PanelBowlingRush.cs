@@ -2,12 +2,8 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using UnBrokenClient;
-using Services.Api;
 using BKNetworkFrameworkCS;
 
-using FullSerializer;
-using EasyMobile;
 
 public class PanelBowlingRush : UIPopupPanel
 {

@@ -1,0 +1,5 @@
+// The kind of sound AudioManager plays a clip as.
+public enum AudioType
+{
+	Effect,
+}

@@ -1,0 +1,8 @@
+namespace BKNetworkFrameworkCS
+{
+	public class CAchievementInProgress
+	{
+		public int ID;
+		public int Count;
+	}
+}

@@ -1,0 +1,8 @@
+namespace BKNetworkFrameworkCS
+{
+	public class CEquipBallInfo
+	{
+		public int Key;
+		public int Level;
+	}
+}

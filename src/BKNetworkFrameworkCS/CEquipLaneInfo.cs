@@ -1,0 +1,8 @@
+namespace BKNetworkFrameworkCS
+{
+	public class CEquipLaneInfo
+	{
+		public int Key;
+		public int Level;
+	}
+}

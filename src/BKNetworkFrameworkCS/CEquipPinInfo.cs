@@ -1,0 +1,8 @@
+namespace BKNetworkFrameworkCS
+{
+	public class CEquipPinInfo
+	{
+		public int Key;
+		public int Level;
+	}
+}

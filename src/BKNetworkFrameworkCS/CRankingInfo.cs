@@ -1,0 +1,8 @@
+namespace BKNetworkFrameworkCS
+{
+	public class CRankingInfo
+	{
+		public int Ranking;
+		public long Score;
+	}
+}

@@ -1,0 +1,10 @@
+namespace BKNetworkFrameworkCS
+{
+	public class RankingRewardInfo
+	{
+		public int conditionValueMin;
+		public int conditionValueMax;
+		public RewardType rewardType;
+		public long rewardValue;
+	}
+}

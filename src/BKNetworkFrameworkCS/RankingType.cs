@@ -1,0 +1,7 @@
+namespace BKNetworkFrameworkCS
+{
+	public enum RankingType
+	{
+		BowlingRush = 0,
+	}
+}

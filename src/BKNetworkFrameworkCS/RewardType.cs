@@ -1,0 +1,11 @@
+namespace BKNetworkFrameworkCS
+{
+	public enum RewardType
+	{
+		Cash = 0,
+		Chip,
+		Ticket,
+		Diamond,
+		Ball,
+	}
+}

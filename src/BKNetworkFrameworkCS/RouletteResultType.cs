@@ -1,0 +1,8 @@
+namespace BKNetworkFrameworkCS
+{
+	public enum RouletteResultType
+	{
+		Successed = 0,
+		NotEnoughCash,
+	}
+}

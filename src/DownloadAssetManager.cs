@@ -1,0 +1,60 @@
+using System;
+using System.IO;
+using UnityEngine;
+
+public class DownloadAssetManager
+{
+	// The game's downloadable assets.
+	private static readonly string[] s_assetNames = { "Hurdle", "Stage_BowlingRush" };
+
+	static DownloadAssetManager s_instance = null;
+
+	public static DownloadAssetManager Instance
+	{
+		get
+		{
+			if (s_instance == null)
+			{
+				s_instance = new DownloadAssetManager();
+			}
+			return s_instance;
+		}
+	}
+
+	private string DownloadPath
+	{
+		get { return Path.Combine(Application.persistentDataPath, "Download"); }
+	}
+
+	public bool IsAsset(string assetName)
+	{
+		return File.Exists(Path.Combine(DownloadPath, assetName));
+	}
+
+	// Downloads the named asset again, then every other asset still missing.
+	public void RefreshAssetLoad(string assetName)
+	{
+		Download(assetName);
+		foreach (string name in s_assetNames)
+		{
+			if (name != assetName && !IsAsset(name))
+			{
+				Download(name);
+			}
+		}
+	}
+
+	private void Download(string assetName)
+	{
+		string url = (Environment.GetEnvironmentVariable("ASSET_URL") ?? "http://cdn.example/assets/") + assetName;
+		WWWManager.Instance.LoadWWWAsync(url, (WWWManager.WWWObject obj) =>
+		{
+			if (WWWManager.IsSuccessWWWObject(obj))
+			{
+				Directory.CreateDirectory(DownloadPath);
+				File.WriteAllBytes(Path.Combine(DownloadPath, assetName), obj.bytes);
+				Debug.Log("DownloadAssetManager: downloaded " + assetName);
+			}
+		});
+	}
+}

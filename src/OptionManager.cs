@@ -1,0 +1,31 @@
+using UnityEngine;
+
+// User options, kept in PlayerPrefs; on by default.
+public class OptionManager
+{
+	static OptionManager s_instance = null;
+
+	public static OptionManager Instance
+	{
+		get
+		{
+			if (s_instance == null)
+			{
+				s_instance = new OptionManager();
+			}
+			return s_instance;
+		}
+	}
+
+	public bool IsPushOn
+	{
+		get { return PlayerPrefs.GetInt("Option_Push", 1) == 1; }
+		set { PlayerPrefs.SetInt("Option_Push", value ? 1 : 0); PlayerPrefs.Save(); }
+	}
+
+	public bool IsVideoAD
+	{
+		get { return PlayerPrefs.GetInt("Option_VideoAD", 1) == 1; }
+		set { PlayerPrefs.SetInt("Option_VideoAD", value ? 1 : 0); PlayerPrefs.Save(); }
+	}
+}

@@ -1,0 +1,5 @@
+public class PanelPinMain : UIPopupPanel
+{
+	// The tab the pin shop opens on.
+	public static CommonDefine.EquipSubType _eOpenTapType;
+}

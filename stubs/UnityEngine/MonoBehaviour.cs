@@ -1,0 +1,255 @@
+// Stand-in for the Unity engine: MonoBehaviour messages, coroutines and Invoke on game time.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	public class MonoBehaviour : Behaviour
+	{
+		// Live behaviours in creation order; running coroutines and pending invokes.
+		internal static readonly List<MonoBehaviour> s_All = new List<MonoBehaviour>();
+		internal static readonly List<Coroutine> s_Coroutines = new List<Coroutine>();
+		internal static readonly List<Invocation> s_Invokes = new List<Invocation>();
+		static readonly Dictionary<(Type, string, int), MethodInfo> s_Methods = new Dictionary<(Type, string, int), MethodInfo>();
+
+		internal bool m_Awoken;
+		internal bool m_Started;
+
+		internal void Register()
+		{
+			m_Awoken = false;
+			m_Started = false;
+			s_All.Add(this);
+		}
+
+		// The message method by name, private ones included, first found from the most derived type.
+		static MethodInfo FindMethod(Type type, string name, int argCount)
+		{
+			MethodInfo found;
+			if (s_Methods.TryGetValue((type, name, argCount), out found))
+				return found;
+			for (Type t = type; t != null && t != typeof(MonoBehaviour) && (object)found == null; t = t.BaseType)
+				foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (m.Name == name && m.GetParameters().Length == argCount)
+					{
+						found = m;
+						break;
+					}
+			s_Methods[(type, name, argCount)] = found;
+			return found;
+		}
+
+		internal void Send(string message, params object[] args)
+		{
+			MethodInfo m = FindMethod(GetType(), message, args.Length);
+			if ((object)m != null)
+				Call(m, args);
+		}
+
+		// An exception is logged and the game goes on, as in Unity.
+		void Call(MethodInfo m, object[] args)
+		{
+			try
+			{
+				IEnumerator routine = m.Invoke(this, args) as IEnumerator;
+				if (routine != null)
+					StartCoroutine(routine);
+			}
+			catch (TargetInvocationException e)
+			{
+				Debug.LogException(e.InnerException);
+			}
+		}
+
+		internal void Activate()
+		{
+			if (!gameObject.activeInHierarchy)
+				return;
+			if (!m_Awoken)
+			{
+				m_Awoken = true;
+				Send("Awake");
+			}
+			if (enabled && !m_Destroyed && gameObject.activeInHierarchy)
+				Send("OnEnable");
+		}
+
+		internal void Deactivate()
+		{
+			if (m_Awoken && enabled)
+				Send("OnDisable");
+			StopAllCoroutines();
+			CancelInvoke();
+		}
+
+		internal override void DestroyComponent(bool wasActive)
+		{
+			if (wasActive && m_Awoken && enabled)
+				Send("OnDisable");
+			StopAllCoroutines();
+			CancelInvoke();
+			if (m_Awoken)
+				Send("OnDestroy");
+			s_All.Remove(this);
+			base.DestroyComponent(wasActive);
+		}
+
+		public Coroutine StartCoroutine(IEnumerator routine)
+		{
+			if (!gameObject.activeInHierarchy)
+			{
+				Debug.LogError("Coroutine couldn't be started because the the game object '" + name + "' is inactive!");
+				return null;
+			}
+			Coroutine c = new Coroutine(this, routine);
+			s_Coroutines.Add(c);
+			c.Advance();
+			return c;
+		}
+
+		public void StopCoroutine(IEnumerator routine)
+		{
+			foreach (Coroutine c in s_Coroutines)
+				if (ReferenceEquals(c.m_Owner, this) && c.m_Routine == routine)
+					c.m_Done = true;
+		}
+
+		public void StopCoroutine(Coroutine routine)
+		{
+			if (routine != null && ReferenceEquals(routine.m_Owner, this))
+				routine.m_Done = true;
+		}
+
+		public void StopAllCoroutines()
+		{
+			foreach (Coroutine c in s_Coroutines)
+				if (ReferenceEquals(c.m_Owner, this))
+					c.m_Done = true;
+		}
+
+		public void Invoke(string methodName, float time)
+		{
+			Schedule(methodName, time, 0f);
+		}
+
+		public void InvokeRepeating(string methodName, float time, float repeatRate)
+		{
+			Schedule(methodName, time, repeatRate);
+		}
+
+		void Schedule(string methodName, float time, float repeatRate)
+		{
+			MethodInfo m = FindMethod(GetType(), methodName, 0);
+			if ((object)m == null)
+				Debug.LogError("Trying to Invoke method: " + GetType().Name + "." + methodName + " couldn't be called.");
+			else
+				s_Invokes.Add(new Invocation { m_Owner = this, m_Method = m, m_Time = Time.s_Time + time, m_Rate = repeatRate });
+		}
+
+		public void CancelInvoke()
+		{
+			foreach (Invocation i in s_Invokes)
+				if (ReferenceEquals(i.m_Owner, this))
+					i.m_Cancelled = true;
+		}
+
+		public void CancelInvoke(string methodName)
+		{
+			foreach (Invocation i in s_Invokes)
+				if (ReferenceEquals(i.m_Owner, this) && i.m_Method.Name == methodName)
+					i.m_Cancelled = true;
+		}
+
+		internal sealed class Invocation
+		{
+			public MonoBehaviour m_Owner;
+			public MethodInfo m_Method;
+			public double m_Time;
+			public float m_Rate;
+			public bool m_Cancelled;
+
+			// Called by the player loop once its time has come.
+			public void Run()
+			{
+				if (m_Rate > 0f)
+					m_Time += m_Rate;
+				else
+					m_Cancelled = true;
+				m_Owner.Call(m_Method, null);
+			}
+		}
+	}
+
+	public sealed class Coroutine
+	{
+		internal readonly MonoBehaviour m_Owner;
+		internal readonly IEnumerator m_Routine;
+		readonly Stack<IEnumerator> m_Stack = new Stack<IEnumerator>();
+		int m_ResumeFrame;
+		double m_ResumeTime;
+		Coroutine m_WaitFor;
+		internal bool m_Done;
+
+		internal Coroutine(MonoBehaviour owner, IEnumerator routine)
+		{
+			m_Owner = owner;
+			m_Routine = routine;
+			m_Stack.Push(routine);
+		}
+
+		internal bool Ready
+		{
+			get { return !m_Done && m_ResumeFrame <= Time.s_Frame && Time.s_Time + 1e-6 >= m_ResumeTime && (m_WaitFor == null || m_WaitFor.m_Done); }
+		}
+
+		// Runs to the next yield: null waits a frame, WaitForSeconds game time, an IEnumerator runs to its end first.
+		internal void Advance()
+		{
+			while (m_Stack.Count > 0)
+			{
+				IEnumerator top = m_Stack.Peek();
+				bool more;
+				try
+				{
+					more = top.MoveNext();
+				}
+				catch (Exception e)
+				{
+					Debug.LogException(e);
+					break;
+				}
+				if (m_Done)
+					return;
+				if (!more)
+				{
+					m_Stack.Pop();
+					continue;
+				}
+				object current = top.Current;
+				if (current is IEnumerator)
+				{
+					m_Stack.Push((IEnumerator)current);
+					continue;
+				}
+				m_ResumeFrame = Time.s_Frame + 1;
+				m_WaitFor = current as Coroutine;
+				WaitForSeconds wait = current as WaitForSeconds;
+				m_ResumeTime = wait != null ? Time.s_Time + wait.m_Seconds : 0;
+				return;
+			}
+			m_Done = true;
+		}
+	}
+
+	public sealed class WaitForSeconds
+	{
+		internal readonly float m_Seconds;
+
+		public WaitForSeconds(float seconds)
+		{
+			m_Seconds = seconds;
+		}
+	}
+}

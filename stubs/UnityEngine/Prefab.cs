@@ -1,0 +1,131 @@
+// Stand-in for the Unity engine: blank prefabs, filling a new component's serialized references.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Text.Json;
+
+namespace UnityEngine
+{
+	internal static class Prefab
+	{
+		const int MaxDepth = 6;
+		static int s_Depth;
+		static Dictionary<string, JsonElement> s_Data;
+
+		// Types of the runtime and of this engine: never cloned or filled as [Serializable] classes.
+		internal static bool IsFramework(Type type)
+		{
+			string assembly = type.Assembly.GetName().Name;
+			return type.Assembly == typeof(Object).Assembly || assembly == "mscorlib" || assembly == "netstandard"
+				|| assembly.StartsWith("System") || assembly.StartsWith("Microsoft");
+		}
+
+		// Resources/Prefabs.json: { "ClassName": { "arrayField": 3, "stringField": "text" } }; base classes count too.
+		static JsonElement? Value(Type type, string field)
+		{
+			if (s_Data == null)
+			{
+				s_Data = new Dictionary<string, JsonElement>();
+				TextAsset asset = Resources.Load<TextAsset>("Prefabs");
+				if (asset != null)
+				{
+					var options = new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true };
+					foreach (JsonProperty p in JsonDocument.Parse(asset.text, options).RootElement.EnumerateObject())
+						s_Data[p.Name] = p.Value;
+				}
+			}
+			for (Type t = type; t != null; t = t.BaseType)
+			{
+				JsonElement entry, value;
+				if (s_Data.TryGetValue(t.Name, out entry) && entry.ValueKind == JsonValueKind.Object && entry.TryGetProperty(field, out value))
+					return value;
+			}
+			return null;
+		}
+
+		// Each null public or [SerializeField] field gets a blank object named after it, below owner.
+		internal static void Fill(object target, GameObject owner)
+		{
+			if (s_Depth >= MaxDepth)
+				return;
+			var types = new List<Type>();
+			for (Type t = target.GetType(); t != null && !IsFramework(t); t = t.BaseType)
+				types.Insert(0, t);
+			s_Depth++;
+			try
+			{
+				foreach (Type t in types)
+					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+						if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute)))
+							FillField(target, f, owner);
+			}
+			finally
+			{
+				s_Depth--;
+			}
+		}
+
+		static void FillField(object target, FieldInfo f, GameObject owner)
+		{
+			JsonElement? data = Value(target.GetType(), f.Name);
+			Type type = f.FieldType;
+			if (type == typeof(string))
+			{
+				if (data.HasValue && data.Value.ValueKind == JsonValueKind.String)
+					f.SetValue(target, data.Value.GetString());
+				else if (f.GetValue(target) == null)
+					f.SetValue(target, "");
+				return;
+			}
+			if (f.GetValue(target) != null)
+				return;
+			int count = data.HasValue && data.Value.ValueKind == JsonValueKind.Number ? data.Value.GetInt32() : 0;
+			if (type.IsArray && type.GetArrayRank() == 1)
+			{
+				Array array = Array.CreateInstance(type.GetElementType(), count);
+				for (int i = 0; i < count; i++)
+					array.SetValue(Make(type.GetElementType(), f.Name + "[" + i + "]", owner), i);
+				f.SetValue(target, array);
+			}
+			else if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+			{
+				IList list = (IList)Activator.CreateInstance(type);
+				for (int i = 0; i < count; i++)
+					list.Add(Make(type.GetGenericArguments()[0], f.Name + "[" + i + "]", owner));
+				f.SetValue(target, list);
+			}
+			else
+				f.SetValue(target, Make(type, f.Name, owner));
+		}
+
+		static object Make(Type type, string name, GameObject owner)
+		{
+			if (type == typeof(GameObject))
+				return Child(name, owner);
+			if (type == typeof(Transform))
+				return Child(name, owner).transform;
+			if (typeof(Component).IsAssignableFrom(type))
+			{
+				if (type.IsAbstract || type == typeof(Component) || type == typeof(Behaviour) || type == typeof(MonoBehaviour))
+					return null;
+				return Child(name, owner).AddComponent(type);
+			}
+			if (type.IsClass && type.IsDefined(typeof(SerializableAttribute), false) && !IsFramework(type) && !typeof(Object).IsAssignableFrom(type)
+				&& type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
+			{
+				object value = Activator.CreateInstance(type, true);
+				Fill(value, Child(name, owner));
+				return value;
+			}
+			return type.IsValueType ? Activator.CreateInstance(type) : null;
+		}
+
+		static GameObject Child(string name, GameObject owner)
+		{
+			GameObject go = new GameObject(name);
+			go.transform.SetParent(owner.transform, false);
+			return go;
+		}
+	}
+}

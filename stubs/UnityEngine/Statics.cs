@@ -1,0 +1,313 @@
+// Stand-in for the Unity engine: Mathf, Random, Time, Debug, Resources, Input, Application and PlayerPrefs.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Text.Json;
+
+namespace UnityEngine
+{
+	public static class Mathf
+	{
+		public static float Clamp01(float value)
+		{
+			return Clamp(value, 0f, 1f);
+		}
+
+		public static float Clamp(float value, float min, float max)
+		{
+			return value < min ? min : value > max ? max : value;
+		}
+
+		public static int Clamp(int value, int min, int max)
+		{
+			return value < min ? min : value > max ? max : value;
+		}
+
+		public static float Max(float a, float b)
+		{
+			return a > b ? a : b;
+		}
+
+		public static int Max(int a, int b)
+		{
+			return a > b ? a : b;
+		}
+
+		public static float Min(float a, float b)
+		{
+			return a < b ? a : b;
+		}
+
+		public static int Min(int a, int b)
+		{
+			return a < b ? a : b;
+		}
+
+		public static int FloorToInt(float f)
+		{
+			return (int)Math.Floor(f);
+		}
+
+		public static int CeilToInt(float f)
+		{
+			return (int)Math.Ceiling(f);
+		}
+
+		public static float Lerp(float a, float b, float t)
+		{
+			return a + (b - a) * Clamp01(t);
+		}
+	}
+
+	public static class Random
+	{
+		static readonly System.Random s_Random = new System.Random();
+
+		// max is exclusive
+		public static int Range(int min, int max)
+		{
+			return max > min ? s_Random.Next(min, max) : min;
+		}
+
+		public static float Range(float min, float max)
+		{
+			return min + (float)s_Random.NextDouble() * (max - min);
+		}
+	}
+
+	// Game time: the player loop advances it 1/30 s a frame.
+	public static class Time
+	{
+		internal const float k_DeltaTime = 1f / 30f;
+		internal static double s_Time;
+		internal static int s_Frame;
+		static readonly Stopwatch s_Clock = Stopwatch.StartNew();
+
+		public static float deltaTime
+		{
+			get { return k_DeltaTime; }
+		}
+
+		public static float time
+		{
+			get { return (float)s_Time; }
+		}
+
+		public static float realtimeSinceStartup
+		{
+			get { return (float)s_Clock.Elapsed.TotalSeconds; }
+		}
+
+		public static int frameCount
+		{
+			get { return s_Frame; }
+		}
+	}
+
+	// The game's log: one line a message on standard output.
+	public static class Debug
+	{
+		public static void Log(object message)
+		{
+			Write(LogType.Log, "[log] ", message);
+		}
+
+		public static void LogWarning(object message)
+		{
+			Write(LogType.Warning, "[warning] ", message);
+		}
+
+		public static void LogError(object message)
+		{
+			Write(LogType.Error, "[error] ", message);
+		}
+
+		public static void LogException(Exception exception)
+		{
+			Console.Out.WriteLine("[exception] " + exception);
+			Application.RaiseLog(exception.GetType().Name + ": " + exception.Message, exception.StackTrace ?? "", LogType.Exception);
+		}
+
+		static void Write(LogType type, string prefix, object message)
+		{
+			string text = message == null ? "Null" : message.ToString();
+			Console.Out.WriteLine(prefix + text);
+			Application.RaiseLog(text, "", type);
+		}
+	}
+
+	public static class Resources
+	{
+		static readonly string[] s_TextExtensions = { ".json", ".csv", ".txt", ".bytes", ".xml" };
+
+		// Text files from <app>/Resources; a texture that is not there is a blank placeholder.
+		public static T Load<T>(string path) where T : Object
+		{
+			string name = Path.GetFileName(path);
+			if (typeof(T).IsAssignableFrom(typeof(TextAsset)))
+				foreach (string extension in s_TextExtensions)
+				{
+					string file = Path.Combine(AppContext.BaseDirectory, "Resources", path + extension);
+					if (File.Exists(file))
+						return (T)(Object)new TextAsset(File.ReadAllBytes(file)) { name = name };
+				}
+			if (typeof(T).IsAssignableFrom(typeof(Texture2D)))
+				return (T)(Object)new Texture2D(1, 1) { name = name };
+			return null;
+		}
+
+		// Nothing is cached here; frees what the game no longer holds.
+		public static void UnloadUnusedAssets()
+		{
+			GC.Collect();
+		}
+	}
+
+	public static class Input
+	{
+		internal static readonly HashSet<KeyCode> s_Pending = new HashSet<KeyCode>();
+		internal static readonly HashSet<KeyCode> s_Down = new HashSet<KeyCode>();
+
+		public static bool GetKeyDown(KeyCode key)
+		{
+			return s_Down.Contains(key);
+		}
+	}
+
+	public static class Application
+	{
+		public delegate void LogCallback(string condition, string stackTrace, LogType type);
+
+		public static event LogCallback logMessageReceived;
+
+		public static string loadedLevelName { get; private set; } = "";
+
+		// GAME_DATA_DIR, else <temp>/game-data.
+		public static string persistentDataPath
+		{
+			get
+			{
+				string dir = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
+				if (string.IsNullOrEmpty(dir))
+					dir = Path.Combine(Path.GetTempPath(), "game-data");
+				Directory.CreateDirectory(dir);
+				return dir;
+			}
+		}
+
+		// There are no scenes: the level is recorded and logged.
+		public static void LoadLevel(string name)
+		{
+			loadedLevelName = name;
+			Debug.Log("LoadLevel " + name);
+		}
+
+		public static void Quit()
+		{
+			Player.Quit();
+			Environment.Exit(0);
+		}
+
+		internal static void RaiseLog(string condition, string stackTrace, LogType type)
+		{
+			LogCallback handler = logMessageReceived;
+			if (handler != null)
+				handler(condition, stackTrace, type);
+		}
+	}
+
+	// Kept in <persistentDataPath>/PlayerPrefs.json, written on every change.
+	public static class PlayerPrefs
+	{
+		sealed class Store
+		{
+			public Dictionary<string, int> Int { get; set; } = new Dictionary<string, int>();
+			public Dictionary<string, float> Float { get; set; } = new Dictionary<string, float>();
+			public Dictionary<string, string> String { get; set; } = new Dictionary<string, string>();
+		}
+
+		static string s_File;
+		static Store s_Store;
+
+		static Store Data
+		{
+			get
+			{
+				string file = Path.Combine(Application.persistentDataPath, "PlayerPrefs.json");
+				if (file != s_File)
+				{
+					s_File = file;
+					s_Store = File.Exists(file) ? JsonSerializer.Deserialize<Store>(File.ReadAllText(file)) : new Store();
+				}
+				return s_Store;
+			}
+		}
+
+		public static int GetInt(string key, int defaultValue = 0)
+		{
+			int value;
+			return Data.Int.TryGetValue(key, out value) ? value : defaultValue;
+		}
+
+		public static float GetFloat(string key, float defaultValue = 0f)
+		{
+			float value;
+			return Data.Float.TryGetValue(key, out value) ? value : defaultValue;
+		}
+
+		public static string GetString(string key, string defaultValue = "")
+		{
+			string value;
+			return Data.String.TryGetValue(key, out value) ? value : defaultValue;
+		}
+
+		public static void SetInt(string key, int value)
+		{
+			Remove(key);
+			Data.Int[key] = value;
+			Save();
+		}
+
+		public static void SetFloat(string key, float value)
+		{
+			Remove(key);
+			Data.Float[key] = value;
+			Save();
+		}
+
+		public static void SetString(string key, string value)
+		{
+			Remove(key);
+			Data.String[key] = value;
+			Save();
+		}
+
+		public static bool HasKey(string key)
+		{
+			return Data.Int.ContainsKey(key) || Data.Float.ContainsKey(key) || Data.String.ContainsKey(key);
+		}
+
+		public static void DeleteKey(string key)
+		{
+			if (Remove(key))
+				Save();
+		}
+
+		static bool Remove(string key)
+		{
+			return Data.Int.Remove(key) | Data.Float.Remove(key) | Data.String.Remove(key);
+		}
+
+		public static void DeleteAll()
+		{
+			s_Store = new Store();
+			Save();
+		}
+
+		public static void Save()
+		{
+			File.WriteAllText(Path.Combine(Application.persistentDataPath, "PlayerPrefs.json"), JsonSerializer.Serialize(Data));
+		}
+	}
+}
