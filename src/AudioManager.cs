@@ -17,9 +17,7 @@ public class AudioManager : MonoBehaviour
 		}
 	}
 
-	private AudioClip m_lastClip = null;
 	private AudioClip m_outgameBGM = null;
-	private bool m_outgameBGMLoop = false;
 	private bool m_isPlayingOutgameBGM = false;
 
 	void Awake()
@@ -35,14 +33,12 @@ public class AudioManager : MonoBehaviour
 
 	public void PlayAudioClip(AudioClip clip, AudioType type)
 	{
-		m_lastClip = clip;
 		Debug.Log("AudioManager: play " + type + " " + ClipName(clip));
 	}
 
 	public void PlayOutgameBGMClip(AudioClip clip, bool loop)
 	{
 		m_outgameBGM = clip;
-		m_outgameBGMLoop = loop;
 		m_isPlayingOutgameBGM = true;
 		Debug.Log("AudioManager: play BGM " + ClipName(clip) + (loop ? ", loop" : ""));
 	}

@@ -20,12 +20,10 @@ public class OptionManager
 	public bool IsPushOn
 	{
 		get { return PlayerPrefs.GetInt("Option_Push", 1) == 1; }
-		set { PlayerPrefs.SetInt("Option_Push", value ? 1 : 0); PlayerPrefs.Save(); }
 	}
 
 	public bool IsVideoAD
 	{
 		get { return PlayerPrefs.GetInt("Option_VideoAD", 1) == 1; }
-		set { PlayerPrefs.SetInt("Option_VideoAD", value ? 1 : 0); PlayerPrefs.Save(); }
 	}
 }

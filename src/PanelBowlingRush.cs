@@ -107,7 +107,7 @@ public class PanelBowlingRush : UIPopupPanel
         AdManager.Instance.Fyber.SetEventErrorDelegate(null);
 
         CancelInvoke("UpdateRestorePlayTime");
-        PrefabManager.Instance.panelBtnBack.DeleteBackBtnClickDelegate(JackpotKingUI.Instance.BackBtnClick);
+        PrefabManager.Instance.panelBtnBack.DeleteBackBtnClickDelegate(BackBtnClick);
 
         FacebookManager.Instance.ClearUpdateProfileLoadInfo();
     }
@@ -122,8 +122,8 @@ public class PanelBowlingRush : UIPopupPanel
             PanelMiniGamesMenu._BowlingRushRemainPlayCnt = ShardConfigInfo.Instance.BowlingRush_freechance_amount;
             PanelMiniGamesMenu._BowlingRushRemainViewADCnt = ShardConfigInfo.Instance.BowlingRush_adentry_amount;
             PanelMiniGamesMenu._BowlingRushRefreshPlayTime = BKNetwork.Instance.ServerTime.AddMinutes(ShardConfigInfo.Instance.BowlingRush_freechance_period);
-            SetStateInfo();
         }
+        SetStateInfo();
     }
 
     void SetStateInfo()

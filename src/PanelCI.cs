@@ -22,9 +22,8 @@ public class PanelCI : UIPopupPanel
     // ----------------------------------------------------------------------------------------------------------------
     protected override void OnIn(bool isFirstCall)
     {
-        // Called with no argument, so types is null and the logo sequence is skipped; only the
-        // wait for initialization runs.
-        StartCoroutine(PlayCI());
+        // Shows the Google logo, then waits for initialization.
+        StartCoroutine(PlayCI(new CIType[] { CIType.Google }));
     }
 
     public void FinishedPhaseInitialize()

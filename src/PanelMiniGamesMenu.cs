@@ -77,7 +77,7 @@ public class PanelMiniGamesMenu : UIPopupPanel
 
 	protected override void OnIn(bool isFirstCall)
 	{
-		goBadges[1].SetActive (false);
+		PlayBadge(CommonDefine.MiniGameMode.Roulette, AccountManager.Instance.MinigameRoulettePossibleCount);
 
 		PlayBadge(CommonDefine.MiniGameMode.SlotMachine, AccountManager.Instance.MinigamePlayPossibleCount);
 		PlayBadge(CommonDefine.MiniGameMode.JackpotKing, AccountManager.Instance.MinigameJackpotKingPossibleCount);
@@ -360,7 +360,7 @@ public class PanelMiniGamesMenu : UIPopupPanel
 		{
 			if( DownloadAssetManager.Instance.IsAsset("Hurdle") == false )
 			{
-				PopupUI.Instance.OpenNotice( Localization.Get("PanelJackpotKing_StageDownload_Title"), Localization.Get("PanelJackpotKing_StageDownload_Msg"), null, null);
+				PopupUI.Instance.OpenNotice( Localization.Get("PanelJackpotKing_StageDownload_Title"), Localization.Get("PanelJackpotKing_StageDownload_Msg"), RefreshLoadAsset, null);
 			}
 			else
 			{

@@ -586,7 +586,7 @@ public class PanelPopupRewardCenter : UIPopupPanel
 		
 		slotCollect.SetActive(ShardConfigInfo.Instance.IsColletingOn);
 		
-        bool adRewardActive = ShardConfigInfo.Instance.CanRecvAdReward;
+        bool adRewardActive = ShardConfigInfo.Instance.CanRecvAdReward && OptionManager.Instance.IsVideoAD;
         
 		bool isLoggedIn = false;
 		

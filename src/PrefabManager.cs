@@ -88,6 +88,7 @@ public class PrefabManager : MonoBehaviour
 		panelPopupRewardCenter.animationNames = new string[] { "RisingChipsCollect", "RisingChips5000", "RisingChipsTimer", "RisingChipJustTime" };
 		AddCloseButton(panelPopupRewardCenter);
 		AddCloseButton(panelPopupShopBack);
+		panelPopupShopBack.m_Label.text = Localization.Get("PanelPopupShopBack_Label");
 		panelBowlingRushInfo.SetText(Localization.Get("PanelBowlingRushInfo_Title"), Localization.Get("PanelBowlingRushInfo_Message"), false);
 		panelBowlingRushLastWeekResult.SetText(Localization.Get("PanelBowlingRushLastWeekResult_Title"), Localization.Get("PanelBowlingRushLastWeekResult_Message"), false);
 	}

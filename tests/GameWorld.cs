@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
@@ -12,7 +13,7 @@ using Xunit;
 public static class GameWorld
 {
 	static int s_port = 34000;
-	static Servers.GameServer s_server;
+	public static Servers.GameServer Server;
 	static Servers.LibraServer s_libra;
 	public static readonly List<string> Log = new List<string>();
 
@@ -29,9 +30,16 @@ public static class GameWorld
 	// A fresh game and game server; editAccount changes the first account of the server's data.
 	public static void Start(Action<JsonObject> editAccount = null, bool toMainMenu = true, Action<JsonObject> editData = null)
 	{
-		if (s_server != null)
-			s_server.Stop();
+		if (Server != null)
+			Server.Stop();
 		Player.Reset();
+		// A new game: the singletons that outlive the scene start over too.
+		// So do the SDKs' static events and sign-ins, which each new AdManager or panel subscribes to again.
+		foreach (Type type in typeof(SceneStart).Assembly.GetTypes())
+			foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public))
+				if ((field.Name == "s_instance" || field.Name == "m_instance") && field.FieldType == type
+					|| (type.Namespace == "Prime31" || type.Namespace == "TapjoyUnity") && !field.IsInitOnly && !field.IsLiteral)
+					field.SetValue(null, null);
 		Log.Clear();
 		Environment.SetEnvironmentVariable("GAME_DATA_DIR", Directory.CreateTempSubdirectory("game-test").FullName);
 		if (s_libra == null)
@@ -51,8 +59,8 @@ public static class GameWorld
 		File.WriteAllText(dataFile, data.ToJsonString());
 		string address = "127.0.0.1:" + (++s_port);
 		Environment.SetEnvironmentVariable("GAME_SERVER_ADDRESS", address);
-		s_server = new Servers.GameServer(address, dataFile);
-		s_server.Start();
+		Server = new Servers.GameServer(address, dataFile);
+		Server.Start();
 
 		SceneStart.Load();
 		if (toMainMenu)

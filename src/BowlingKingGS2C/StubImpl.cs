@@ -154,7 +154,7 @@ namespace BowlingKingGS2C
 		public delegate bool NotifyOpponentPlayQuickFireResultDelegate(HostID remote, RmiContext rmiContext);
 		public delegate bool NotifyQuickFireGameResultDelegate(HostID remote, RmiContext rmiContext);
 
-		// The handlers the game sets; a message whose handler is not set reaches no one.
+		// The handlers and the hooks around them; a message whose handler is not set reaches no one.
 		public static RequestLoginAckDelegate RequestLoginAck { set { requestLoginAckHandler = value; } }
 		public static CollectChipAckDelegate CollectChipAck { set { collectChipAckHandler = value; } }
 		public static NotifyPayRewardDelegate NotifyPayReward { set { notifyPayRewardHandler = value; } }
@@ -165,6 +165,18 @@ namespace BowlingKingGS2C
 		public static CashShopEventInfoAckDelegate CashShopEventInfoAck { set { cashShopEventInfoAckHandler = value; } }
 		public static JoinBowlingRushGameAckDelegate JoinBowlingRushGameAck { set { joinBowlingRushGameAckHandler = value; } }
 		public static ChangeGameServerReqDelegate ChangeGameServerReq { set { changeGameServerReqHandler = value; } }
+		public static NotifySendChatDelegate NotifySendChat { set { notifySendChatHandler = value; } }
+		public static JoinLaneAckDelegate JoinLaneAck { set { joinLaneAckHandler = value; } }
+		public static ReadyToStartReqDelegate ReadyToStartReq { set { readyToStartReqHandler = value; } }
+		public static NotifyStartGameDelegate NotifyStartGame { set { notifyStartGameHandler = value; } }
+		public static NotifyExpiredReadyTimeDelegate NotifyExpiredReadyTime { set { notifyExpiredReadyTimeHandler = value; } }
+		public static NotifyExpiredStartAckTimeDelegate NotifyExpiredStartAckTime { set { notifyExpiredStartAckTimeHandler = value; } }
+		public static NotifyPlayerLeaveDelegate NotifyPlayerLeave { set { notifyPlayerLeaveHandler = value; } }
+		public static NotifyExpiredRemainTimeDelegate NotifyExpiredRemainTime { set { notifyExpiredRemainTimeHandler = value; } }
+		public static ReBattleAckDelegate ReBattleAck { set { reBattleAckHandler = value; } }
+		public static NotifyExpiredReBattleWaittingTimeDelegate NotifyExpiredReBattleWaittingTime { set { notifyExpiredReBattleWaittingTimeHandler = value; } }
+		public static RmiStub.BeforeRmiInvocationDelegate BeforeRmiInvocation { set { beforeRmiInvocationHandler = value; } }
+		public static RmiStub.AfterRmiInvocationDelegate AfterRmiInvocation { set { afterRmiInvocationHandler = value; } }
 
 		public override bool ProcessReceivedMessage(HostID remote, Message msg)
 		{

@@ -1,4 +1,4 @@
-// Stand-in for the game's Facebook service wrapper: sign-in succeeds; friends, names and invites come from the data file (FACEBOOK_DATA).
+// Stand-in for the game's Facebook service wrapper: sign-in succeeds; friends, names, pictures and invites come from the data file (FACEBOOK_DATA).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -85,9 +85,15 @@ public class FacebookManager : MonoBehaviour
 			string id = (string)friend["id"];
 			string token = (string)friend["token"];
 			string name = (string)friend["name"];
+			string picture = (string)friend["picture"];
 			m_userNames[id] = name;
 			m_inviteTokenIds[token] = id;
-			m_loadedInvitableFriends.Add(new FacebookInvitableFriend(token, name, (bool)friend["isDefaultPicture"], (string)friend["picture"]));
+			// A picture without a scheme is a file of the stand-in's data folder (StubData).
+			if (picture.Length != 0 && !picture.Contains("://"))
+			{
+				picture = new Uri(Path.Combine(AppContext.BaseDirectory, "StubData") + Path.DirectorySeparatorChar).AbsoluteUri + picture;
+			}
+			m_loadedInvitableFriends.Add(new FacebookInvitableFriend(token, name, (bool)friend["isDefaultPicture"], picture));
 		}
 		foreach (object id in (List<object>)data["invited"])
 		{

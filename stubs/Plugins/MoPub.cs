@@ -5,7 +5,6 @@ using UnityEngine;
 public static class MoPub
 {
 	private static readonly HashSet<string> s_adUnits = new HashSet<string>();
-	private static readonly HashSet<string> s_bannersShown = new HashSet<string>();
 	private static readonly HashSet<string> s_interstitialsRequested = new HashSet<string>();
 
 	public static void loadPluginsForAdUnits(string[] adUnitIds)
@@ -19,19 +18,10 @@ public static class MoPub
 
 	public static void showBanner(string adUnitId, bool shouldShow)
 	{
-		if (!IsLoaded(adUnitId) || s_bannersShown.Contains(adUnitId) == shouldShow)
+		if (IsLoaded(adUnitId))
 		{
-			return;
+			Debug.Log("MoPub: banner " + adUnitId + (shouldShow ? " shown" : " hidden"));
 		}
-		if (shouldShow)
-		{
-			s_bannersShown.Add(adUnitId);
-		}
-		else
-		{
-			s_bannersShown.Remove(adUnitId);
-		}
-		Debug.Log("MoPub: banner " + adUnitId + (shouldShow ? " shown" : " hidden"));
 	}
 
 	public static void requestInterstitialAd(string adUnitId, string keywords)

@@ -30,28 +30,19 @@ public class InAppManager
 
 public static class AlarmControl
 {
-	private class Notification
-	{
-		public int id;
-		public int delaySeconds;
-		public string ticker;
-		public string message;
-	}
-
-	private static readonly List<Notification> s_notifications = new List<Notification>();
+	private static readonly HashSet<int> s_ids = new HashSet<int>();
 
 	// A notification with the same id replaces the earlier one, as on the phone.
 	public static void LocalNotification(int delaySeconds, string ticker, string message, int id)
 	{
-		s_notifications.RemoveAll(n => n.id == id);
-		s_notifications.Add(new Notification { id = id, delaySeconds = delaySeconds, ticker = ticker, message = message });
+		s_ids.Add(id);
 		Debug.Log("Local notification " + id + " in " + delaySeconds + "s: " + ticker + ": " + message);
 	}
 
 	public static void CancelLocalNotification()
 	{
-		Debug.Log("Local notifications cancelled: " + s_notifications.Count);
-		s_notifications.Clear();
+		Debug.Log("Local notifications cancelled: " + s_ids.Count);
+		s_ids.Clear();
 	}
 }
 

@@ -13,23 +13,21 @@ namespace TapjoyUnity
 		public static event OnConnectSuccessHandler OnConnectSuccess;
 		public static event OnConnectFailureHandler OnConnectFailure;
 
-		private static bool s_isConnected;
-		private static bool s_isConnecting;
-
-		public static bool IsConnected { get { return s_isConnected; } }
+		public static bool IsConnected { get { return TapjoyComponent.Sdk.m_isConnected; } }
 
 		// Connects on the next frame, then raises OnConnectSuccess.
 		public static void Connect()
 		{
-			if (s_isConnected || s_isConnecting)
+			TapjoyComponent sdk = TapjoyComponent.Sdk;
+			if (sdk.m_isConnected || sdk.m_isConnecting)
 			{
 				return;
 			}
-			s_isConnecting = true;
+			sdk.m_isConnecting = true;
 			TapjoyComponent.Later(() =>
 			{
-				s_isConnecting = false;
-				s_isConnected = true;
+				sdk.m_isConnecting = false;
+				sdk.m_isConnected = true;
 				Debug.Log("Tapjoy: connected");
 				if (OnConnectSuccess != null)
 				{
@@ -71,6 +69,7 @@ namespace TapjoyUnity
 
 		public static TJPlacement CreatePlacement(string placementName)
 		{
+			Debug.Log("Tapjoy: new placement " + placementName);
 			return new TJPlacement(placementName);
 		}
 
@@ -139,20 +138,31 @@ namespace TapjoyUnity
 		}
 	}
 
-	// The SDK's scene object: runs its callbacks on the frames that follow.
+	// The SDK's scene object: holds the connection and runs its callbacks on the frames that follow.
 	public class TapjoyComponent : MonoBehaviour
 	{
 		private static TapjoyComponent s_instance;
 
+		internal bool m_isConnected;
+		internal bool m_isConnecting;
+
+		internal static TapjoyComponent Sdk
+		{
+			get
+			{
+				if (s_instance == null)
+				{
+					GameObject go = new GameObject("TapjoyUnity");
+					DontDestroyOnLoad(go);
+					s_instance = go.AddComponent<TapjoyComponent>();
+				}
+				return s_instance;
+			}
+		}
+
 		internal static void Later(Action action)
 		{
-			if (s_instance == null)
-			{
-				GameObject go = new GameObject("TapjoyUnity");
-				DontDestroyOnLoad(go);
-				s_instance = go.AddComponent<TapjoyComponent>();
-			}
-			s_instance.StartCoroutine(NextFrame(action));
+			Sdk.StartCoroutine(NextFrame(action));
 		}
 
 		private static IEnumerator NextFrame(Action action)

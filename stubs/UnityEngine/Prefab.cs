@@ -21,7 +21,7 @@ namespace UnityEngine
 				|| assembly.StartsWith("System") || assembly.StartsWith("Microsoft");
 		}
 
-		// Resources/Prefabs.json: { "ClassName": { "arrayField": 3, "stringField": "text" } }; base classes count too.
+		// Resources/Prefabs.json: { "ClassName": { "arrayField": 3, "stringField": "text", "objectField": false } }; base classes count too.
 		static JsonElement? Value(Type type, string field)
 		{
 			if (s_Data == null)
@@ -96,20 +96,26 @@ namespace UnityEngine
 				f.SetValue(target, list);
 			}
 			else
-				f.SetValue(target, Make(type, f.Name, owner));
+			{
+				// false: the blank object starts inactive; a string names it (art: a blank placeholder texture).
+				bool active = !data.HasValue || data.Value.ValueKind != JsonValueKind.False;
+				f.SetValue(target, Make(type, data.HasValue && data.Value.ValueKind == JsonValueKind.String ? data.Value.GetString() : f.Name, owner, active));
+			}
 		}
 
-		static object Make(Type type, string name, GameObject owner)
+		static object Make(Type type, string name, GameObject owner, bool active = true)
 		{
+			if (typeof(Texture).IsAssignableFrom(type))
+				return new Texture2D(1, 1) { name = name };
 			if (type == typeof(GameObject))
-				return Child(name, owner);
+				return Child(name, owner, active);
 			if (type == typeof(Transform))
-				return Child(name, owner).transform;
+				return Child(name, owner, active).transform;
 			if (typeof(Component).IsAssignableFrom(type))
 			{
 				if (type.IsAbstract || type == typeof(Component) || type == typeof(Behaviour) || type == typeof(MonoBehaviour))
 					return null;
-				return Child(name, owner).AddComponent(type);
+				return Child(name, owner, active).AddComponent(type);
 			}
 			if (type.IsClass && type.IsDefined(typeof(SerializableAttribute), false) && !IsFramework(type) && !typeof(Object).IsAssignableFrom(type)
 				&& type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
@@ -121,9 +127,10 @@ namespace UnityEngine
 			return type.IsValueType ? Activator.CreateInstance(type) : null;
 		}
 
-		static GameObject Child(string name, GameObject owner)
+		static GameObject Child(string name, GameObject owner, bool active = true)
 		{
 			GameObject go = new GameObject(name);
+			go.SetActive(active);
 			go.transform.SetParent(owner.transform, false);
 			return go;
 		}
