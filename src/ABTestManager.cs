@@ -44,7 +44,6 @@ public class ABTestManager
 	public void Load()
 	{
 		m_groupTypes.Clear();
-		LibraInfoManager.Instance.Load();
 
 		LibraManager.Instance.SetUID(AccountManager.Instance.UID);
 		string result = LibraManager.Instance.Load();
@@ -54,10 +53,7 @@ public class ABTestManager
 			return;
 		}
 
-		if (GameGoliath.Instance != null)
-		{
-			GameGoliath.Instance.Eventlibra(result);
-		}
+		GameGoliath.Instance.Eventlibra(result);
 
 		Dictionary<string, object> answer = MiniJSON.Json.Deserialize(result) as Dictionary<string, object>;
 		object param;

@@ -1,6 +1,4 @@
-// One step of a periodic reward: the item and how many the n-th reward of the period pays.
+// One reward of a period; the callers only ask whether the n-th one exists.
 public class AccountPeriodicRewardInfo
 {
-	public int itemId;
-	public int count;
 }

@@ -32,21 +32,16 @@ public class AccountRewardManager
 		{
 			Dictionary<string, object> row = (Dictionary<string, object>)pair.Value;
 			AccountRewardInfo info = new AccountRewardInfo();
-			info.rewardType = (CommonDefine.RewardType)Enum.Parse(typeof(CommonDefine.RewardType), pair.Key);
 			info.rewardCost = Convert.ToInt32(row["rewardCost"]);
 			info.isOnce = row.ContainsKey("once") && Convert.ToBoolean(row["once"]);
-			m_rewards[info.rewardType] = info;
+			m_rewards[(CommonDefine.RewardType)Enum.Parse(typeof(CommonDefine.RewardType), pair.Key)] = info;
 		}
 		foreach (KeyValuePair<string, object> pair in (Dictionary<string, object>)table["periodicRewards"])
 		{
+			// The number of rewards a period pays.
 			List<AccountPeriodicRewardInfo> steps = new List<AccountPeriodicRewardInfo>();
-			foreach (Dictionary<string, object> row in (List<object>)pair.Value)
-			{
-				AccountPeriodicRewardInfo step = new AccountPeriodicRewardInfo();
-				step.itemId = Convert.ToInt32(row["itemId"]);
-				step.count = Convert.ToInt32(row["count"]);
-				steps.Add(step);
-			}
+			for (int i = Convert.ToInt32(pair.Value); i > 0; --i)
+				steps.Add(new AccountPeriodicRewardInfo());
 			m_periodicRewards[(CommonDefine.PeriodicRewardType)Enum.Parse(typeof(CommonDefine.PeriodicRewardType), pair.Key)] = steps;
 		}
 	}
@@ -94,7 +89,7 @@ public class AccountRewardManager
 	public AccountPeriodicRewardInfo GetPeriodicReward(CommonDefine.PeriodicRewardType type, int count)
 	{
 		List<AccountPeriodicRewardInfo> steps;
-		if (!m_periodicRewards.TryGetValue(type, out steps) || count < 0 || count >= steps.Count)
+		if (!m_periodicRewards.TryGetValue(type, out steps) || count >= steps.Count)
 			return null;
 		return steps[count];
 	}

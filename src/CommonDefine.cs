@@ -3,7 +3,7 @@ using UnityEngine;
 public class CommonDefine
 {
 	// A badge shows at most this number.
-	public const int MaxBadgeCount = 99;
+	private const int MaxBadgeCount = 99;
 
 	public static int MaxBageView(int count)
 	{
@@ -133,7 +133,6 @@ public class CommonDefine
 
 	public enum RewardCostType
 	{
-		Cash,
 		Chip,
 		Item,
 		Diamond,

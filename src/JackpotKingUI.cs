@@ -30,7 +30,7 @@ public class JackpotKingUI
 	}
 
 	// Back to the mini-games menu.
-	public void BackBtnClick()
+	void BackBtnClick()
 	{
 		GameManager.Instance.ChangeGameMode(CommonDefine.GameMode.MiniGame);
 		PhaseMainmenu.SetState(PhaseMainmenu.State.Minigame);

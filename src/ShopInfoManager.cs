@@ -1,8 +1,7 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-// Cash shop products, from Resources/Shop.json: product id -> { name, cash, price }.
+// Cash shop products, from Resources/Shop.json: product id -> { name }.
 public class ShopInfoManager
 {
 	static ShopInfoManager s_instance = null;
@@ -27,7 +26,7 @@ public class ShopInfoManager
 		foreach (KeyValuePair<string, object> product in table)
 		{
 			Dictionary<string, object> info = (Dictionary<string, object>)product.Value;
-			m_cashShopInfos.Add(product.Key, new CashShopInfo(product.Key, (string)info["name"], Convert.ToInt64(info["cash"]), (string)info["price"]));
+			m_cashShopInfos.Add(product.Key, new CashShopInfo((string)info["name"]));
 		}
 	}
 

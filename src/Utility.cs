@@ -24,8 +24,6 @@ public static class Utility
 
 	public static string ToString(byte[] data)
 	{
-		if (data == null)
-			return string.Empty;
 		return Encoding.UTF8.GetString(data);
 	}
 }

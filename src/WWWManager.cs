@@ -49,7 +49,7 @@ public class WWWManager : MonoBehaviour
 
 	public static bool IsSuccessWWWObject(WWWObject obj)
 	{
-		return obj != null && string.IsNullOrEmpty(obj.error) && obj.bytes != null;
+		return string.IsNullOrEmpty(obj.error);
 	}
 
 	// Loads an http(s) or file:// URL; the callback runs on a later frame.
@@ -93,9 +93,6 @@ public class WWWManager : MonoBehaviour
 			Debug.LogWarning("WWWManager: " + url + " " + obj.error);
 		}
 
-		if (callback != null)
-		{
-			callback(obj);
-		}
+		callback(obj);
 	}
 }

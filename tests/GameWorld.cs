@@ -76,6 +76,8 @@ public static class GameWorld
 		{
 			Assert.True(t < seconds, "timed out");
 			Player.Step();
+			// Loads run on other threads in real time: give them some.
+			System.Threading.Thread.Sleep(1);
 		}
 	}
 

@@ -117,7 +117,7 @@ public class MiniGameTests
 		Assert.Equal("Download", Text("PanelPopupNotice/labelTitle"));
 		Click("PanelPopupNotice/btnOk");
 		// The download reads on another thread: frames wait for it in real time.
-		RunUntil(() => { System.Threading.Thread.Sleep(1); return DownloadAssetManager.Instance.IsAsset("Hurdle") && DownloadAssetManager.Instance.IsAsset("Stage_BowlingRush"); }, 60);
+		RunUntil(() => DownloadAssetManager.Instance.IsAsset("Hurdle") && DownloadAssetManager.Instance.IsAsset("Stage_BowlingRush"), 60);
 		Click("btnJackpotKing");
 		Assert.Equal("Jackpot King", Text("PanelPopupNotice/labelTitle"));
 		Click("PanelPopupNotice/btnOk");

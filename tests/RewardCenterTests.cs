@@ -191,7 +191,7 @@ public class RewardCenterTests : IDisposable
 		Assert.Equal("Friend 1", GameWorld.Text("tok-001/lblUsername"));
 		Assert.Equal("100", GameWorld.Text("tok-001/labelRewardChip"));
 		Assert.Equal("DefaultFacebookProfile", GameWorld.Find("tok-001/texPicture").GetComponent<UITexture>().mainTexture.name);
-		GameWorld.RunUntil(() => GameWorld.Find("tok-002/texPicture").GetComponent<UITexture>().mainTexture != null, 1);
+		GameWorld.RunUntil(() => GameWorld.Find("tok-002/texPicture").GetComponent<UITexture>().mainTexture != null, 10);
 		Assert.EndsWith("StubData/picture.png?id=92", GameWorld.Find("tok-002/texPicture").GetComponent<UITexture>().mainTexture.name);
 	}
 

@@ -5,7 +5,6 @@ namespace BKNetworkFrameworkCS
 		Cash = 0,
 		Chip,
 		Ticket,
-		Diamond,
 		Ball,
 	}
 }

@@ -42,18 +42,7 @@ public static class Localization
 		s_table = new Dictionary<string, string[]>();
 		s_languages = new List<string>();
 
-		TextAsset asset = Resources.Load<TextAsset>("Localization");
-		if (asset == null)
-		{
-			Debug.LogWarning("Localization: no table Resources/Localization");
-			return;
-		}
-
-		List<List<string>> rows = ParseCsv(asset.text);
-		if (rows.Count == 0)
-		{
-			return;
-		}
+		List<List<string>> rows = ParseCsv(Resources.Load<TextAsset>("Localization").text);
 
 		// Header: KEY, then one column a language.
 		for (int i = 1; i < rows[0].Count; ++i)

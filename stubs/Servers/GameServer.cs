@@ -181,7 +181,7 @@ namespace Servers
 			return m_proxy.JoinBowlingRushGameAck(remote, m_context, (int)error);
 		}
 
-		// Pays an ad, rate or Twitter reward; a one-time reward is paid only once.
+		// Pays an ad or Twitter reward; a one-time reward is paid only once.
 		private bool PayReward(HostID remote, CommonDefine.RewardType type)
 		{
 			Account a = m_sessions[remote];

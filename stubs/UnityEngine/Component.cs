@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine: Component, Behaviour and Transform (the hierarchy).
-using System;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -23,26 +22,6 @@ namespace UnityEngine
 		{
 			get { return m_GameObject.name; }
 			set { m_GameObject.name = value; }
-		}
-
-		public T GetComponent<T>()
-		{
-			return m_GameObject.GetComponent<T>();
-		}
-
-		public Component GetComponent(Type type)
-		{
-			return m_GameObject.GetComponent(type);
-		}
-
-		public T GetComponentInChildren<T>(bool includeInactive = false)
-		{
-			return m_GameObject.GetComponentInChildren<T>(includeInactive);
-		}
-
-		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
-		{
-			return m_GameObject.GetComponentsInChildren<T>(includeInactive);
 		}
 
 		internal virtual void DestroyComponent(bool wasActive)
@@ -87,7 +66,6 @@ namespace UnityEngine
 		public Transform parent
 		{
 			get { return m_Parent; }
-			set { SetParent(value); }
 		}
 
 		public int childCount
@@ -100,13 +78,8 @@ namespace UnityEngine
 			return m_Children[index];
 		}
 
+		// There is no world space here, so local position and scale stay.
 		public void SetParent(Transform parent)
-		{
-			SetParent(parent, true);
-		}
-
-		// There is no world space here, so local position and scale stay either way.
-		public void SetParent(Transform parent, bool worldPositionStays)
 		{
 			if (!ReferenceEquals(parent, m_Parent))
 				gameObject.ChangeActivation(() => Attach(parent));

@@ -13,10 +13,6 @@ namespace UnityEngine
 		internal bool m_ActiveSelf = true;
 		readonly Transform m_Transform;
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -29,11 +25,6 @@ namespace UnityEngine
 		public Transform transform
 		{
 			get { return m_Transform; }
-		}
-
-		public GameObject gameObject
-		{
-			get { return this; }
 		}
 
 		public bool activeSelf
@@ -60,14 +51,6 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public Component GetComponent(Type type)
-		{
-			foreach (Component c in m_Components)
-				if (type.IsInstanceOfType(c))
-					return c;
-			return null;
-		}
-
 		public T AddComponent<T>() where T : Component
 		{
 			return (T)AddComponent(typeof(T));
@@ -89,31 +72,21 @@ namespace UnityEngine
 			return c;
 		}
 
-		public T GetComponentInChildren<T>(bool includeInactive = false)
+		// Active objects only, this one first.
+		public T GetComponentInChildren<T>()
 		{
-			if (!includeInactive && !activeInHierarchy)
+			if (!activeInHierarchy)
 				return default(T);
 			T found = GetComponent<T>();
 			if (found != null)
 				return found;
 			foreach (Transform child in m_Transform.m_Children)
 			{
-				found = child.gameObject.GetComponentInChildren<T>(includeInactive);
+				found = child.gameObject.GetComponentInChildren<T>();
 				if (found != null)
 					return found;
 			}
 			return default(T);
-		}
-
-		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
-		{
-			var result = new List<T>();
-			foreach (GameObject go in Collect(new List<GameObject>()))
-				if (includeInactive || go.activeInHierarchy)
-					foreach (Component c in go.m_Components)
-						if (c is T)
-							result.Add((T)(object)c);
-			return result.ToArray();
 		}
 
 		// This object and its descendants, parents first.

@@ -53,9 +53,7 @@ namespace UnityEngine
 		{
 			try
 			{
-				IEnumerator routine = m.Invoke(this, args) as IEnumerator;
-				if (routine != null)
-					StartCoroutine(routine);
+				m.Invoke(this, args);
 			}
 			catch (TargetInvocationException e)
 			{
@@ -186,60 +184,41 @@ namespace UnityEngine
 	{
 		internal readonly MonoBehaviour m_Owner;
 		internal readonly IEnumerator m_Routine;
-		readonly Stack<IEnumerator> m_Stack = new Stack<IEnumerator>();
 		int m_ResumeFrame;
 		double m_ResumeTime;
-		Coroutine m_WaitFor;
 		internal bool m_Done;
 
 		internal Coroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			m_Owner = owner;
 			m_Routine = routine;
-			m_Stack.Push(routine);
 		}
 
 		internal bool Ready
 		{
-			get { return !m_Done && m_ResumeFrame <= Time.s_Frame && Time.s_Time + 1e-6 >= m_ResumeTime && (m_WaitFor == null || m_WaitFor.m_Done); }
+			get { return !m_Done && m_ResumeFrame <= Time.s_Frame && Time.s_Time + 1e-6 >= m_ResumeTime; }
 		}
 
-		// Runs to the next yield: null waits a frame, WaitForSeconds game time, an IEnumerator runs to its end first.
+		// Runs to the next yield: null waits a frame, WaitForSeconds game time.
 		internal void Advance()
 		{
-			while (m_Stack.Count > 0)
+			bool more = false;
+			try
 			{
-				IEnumerator top = m_Stack.Peek();
-				bool more;
-				try
-				{
-					more = top.MoveNext();
-				}
-				catch (Exception e)
-				{
-					Debug.LogException(e);
-					break;
-				}
-				if (m_Done)
-					return;
-				if (!more)
-				{
-					m_Stack.Pop();
-					continue;
-				}
-				object current = top.Current;
-				if (current is IEnumerator)
-				{
-					m_Stack.Push((IEnumerator)current);
-					continue;
-				}
-				m_ResumeFrame = Time.s_Frame + 1;
-				m_WaitFor = current as Coroutine;
-				WaitForSeconds wait = current as WaitForSeconds;
-				m_ResumeTime = wait != null ? Time.s_Time + wait.m_Seconds : 0;
+				more = m_Routine.MoveNext();
+			}
+			catch (Exception e)
+			{
+				Debug.LogException(e);
+			}
+			if (!more)
+			{
+				m_Done = true;
 				return;
 			}
-			m_Done = true;
+			m_ResumeFrame = Time.s_Frame + 1;
+			WaitForSeconds wait = m_Routine.Current as WaitForSeconds;
+			m_ResumeTime = wait != null ? Time.s_Time + wait.m_Seconds : 0;
 		}
 	}
 

@@ -1,6 +1,5 @@
-// Stand-in for the Unity engine: Object, the base of scene objects and assets, with Instantiate and Destroy.
+// Stand-in for the Unity engine: Object, the base of scene objects and assets, with Instantiate and DestroyImmediate.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -10,9 +9,6 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		internal static readonly List<Object> s_PendingDestroy = new List<Object>();
-		static readonly MethodInfo s_Clone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
-
 		string m_Name = "";
 		internal bool m_Destroyed;
 
@@ -37,38 +33,15 @@ namespace UnityEngine
 			return !(x == y);
 		}
 
-		public static implicit operator bool(Object obj)
-		{
-			return obj != null;
-		}
-
-		public static void Destroy(Object obj)
-		{
-			if (obj != null && !s_PendingDestroy.Contains(obj))
-				s_PendingDestroy.Add(obj);
-		}
-
 		public static void DestroyImmediate(Object obj)
 		{
-			if (obj == null)
-				return;
-			if (obj is GameObject)
+			if (obj != null)
 				((GameObject)obj).DestroyTree();
-			else if (obj is Transform)
-				Debug.LogError("Can't destroy Transform component of '" + obj.name + "'.");
-			else if (obj is Component)
-				((Component)obj).DestroyComponent(((Component)obj).gameObject.activeInHierarchy);
-			else
-				obj.m_Destroyed = true;
 		}
 
+		// There is one scene and it is never unloaded.
 		public static void DontDestroyOnLoad(Object target)
 		{
-			GameObject go = target as GameObject;
-			if ((object)go == null && target is Component)
-				go = ((Component)target).gameObject;
-			if (go != null && go.transform.parent != null)
-				Debug.LogWarning("DontDestroyOnLoad only works for root GameObjects or components on root GameObjects.");
 		}
 
 		public static Object FindObjectOfType(Type type)
@@ -84,30 +57,10 @@ namespace UnityEngine
 			return null;
 		}
 
-		public static T FindObjectOfType<T>() where T : Object
-		{
-			return (T)FindObjectOfType(typeof(T));
-		}
-
-		public static T Instantiate<T>(T original) where T : Object
-		{
-			return (T)Instantiate((Object)original);
-		}
-
 		// Deep copy of the hierarchy; references into it are pointed at the copies.
 		public static Object Instantiate(Object original)
 		{
-			if (original == null)
-				throw new ArgumentException("The Object you want to instantiate is null.");
-			GameObject source = original as GameObject;
-			if ((object)source == null && original is Component)
-				source = ((Component)original).gameObject;
-			if ((object)source == null)
-			{
-				Object asset = (Object)original.MemberwiseClone();
-				asset.name = original.name + "(Clone)";
-				return asset;
-			}
+			GameObject source = (GameObject)original;
 			var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
 			GameObject root = source.CopyTree(null, map);
 			root.name = source.name + "(Clone)";
@@ -115,7 +68,7 @@ namespace UnityEngine
 				if (copy is Component && !(copy is Transform))
 					RedirectFields(copy, map);
 			root.WakeTree();
-			return original is Component ? (Object)map[original] : root;
+			return root;
 		}
 
 		internal Component CloneComponent(GameObject owner)
@@ -131,71 +84,16 @@ namespace UnityEngine
 
 		static void RedirectFields(object obj, Dictionary<object, object> map)
 		{
-			for (Type t = obj.GetType(); t != null && t != typeof(object) && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
+			for (Type t = obj.GetType(); t.Assembly != typeof(Object).Assembly; t = t.BaseType)
 			{
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					object value = f.GetValue(obj);
-					object redirected = Redirect(value, map);
-					if (!ReferenceEquals(value, redirected))
-						f.SetValue(obj, redirected);
+					object mapped;
+					if (value != null && map.TryGetValue(value, out mapped))
+						f.SetValue(obj, mapped);
 				}
 			}
-		}
-
-		static object Redirect(object value, Dictionary<object, object> map)
-		{
-			if (value == null)
-				return null;
-			object mapped;
-			if (map.TryGetValue(value, out mapped))
-				return mapped;
-			if (value is Object)
-				return value;
-			Type type = value.GetType();
-			if (value is Array && type.GetArrayRank() == 1)
-			{
-				Array source = (Array)value;
-				Array copy = (Array)source.Clone();
-				map[value] = copy;
-				if (!type.GetElementType().IsPrimitive)
-					for (int i = 0; i < copy.Length; i++)
-						copy.SetValue(Redirect(source.GetValue(i), map), i);
-				return copy;
-			}
-			if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
-			{
-				IList copy = (IList)Activator.CreateInstance(type);
-				map[value] = copy;
-				foreach (object item in (IList)value)
-					copy.Add(Redirect(item, map));
-				return copy;
-			}
-			if (value is Delegate)
-			{
-				Delegate result = null;
-				bool changed = false;
-				foreach (Delegate part in ((Delegate)value).GetInvocationList())
-				{
-					object target;
-					if (part.Target != null && map.TryGetValue(part.Target, out target))
-					{
-						result = Delegate.Combine(result, Delegate.CreateDelegate(part.GetType(), target, part.Method));
-						changed = true;
-					}
-					else
-						result = Delegate.Combine(result, part);
-				}
-				return changed ? result : value;
-			}
-			if (type.IsDefined(typeof(SerializableAttribute), false) && !type.IsPrimitive && !type.IsEnum && !Prefab.IsFramework(type))
-			{
-				object copy = s_Clone.Invoke(value, null);
-				map[value] = copy;
-				RedirectFields(copy, map);
-				return copy;
-			}
-			return value;
 		}
 	}
 }

@@ -12,11 +12,10 @@ namespace UnityEngine
 			get { return GameObject.s_All.FindAll(go => (object)go.transform.parent == null); }
 		}
 
-		// One frame: Start for new behaviours, Update, coroutines, invokes, pending destroys; then time advances.
+		// One frame: Start for new behaviours, Update, coroutines, invokes; then time advances.
 		public static void Step()
 		{
 			Time.s_Frame++;
-			Input.s_Down.Clear();
 			Input.s_Down.UnionWith(Input.s_Pending);
 			Input.s_Pending.Clear();
 			MonoBehaviour[] behaviours = MonoBehaviour.s_All.ToArray();
@@ -37,10 +36,6 @@ namespace UnityEngine
 				if (!i.m_Cancelled && i.m_Time <= Time.s_Time + 1e-6)
 					i.Run();
 			MonoBehaviour.s_Invokes.RemoveAll(i => i.m_Cancelled);
-			Object[] pending = Object.s_PendingDestroy.ToArray();
-			Object.s_PendingDestroy.Clear();
-			foreach (Object obj in pending)
-				Object.DestroyImmediate(obj);
 			Input.s_Down.Clear();
 			Time.s_Time += Time.k_DeltaTime;
 		}
@@ -77,7 +72,6 @@ namespace UnityEngine
 			MonoBehaviour.s_All.Clear();
 			MonoBehaviour.s_Coroutines.Clear();
 			MonoBehaviour.s_Invokes.Clear();
-			Object.s_PendingDestroy.Clear();
 			Input.s_Pending.Clear();
 			Input.s_Down.Clear();
 			Time.s_Time = 0;

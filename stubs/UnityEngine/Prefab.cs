@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine: blank prefabs, filling a new component's serialized references.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Text.Json;
@@ -13,34 +12,26 @@ namespace UnityEngine
 		static int s_Depth;
 		static Dictionary<string, JsonElement> s_Data;
 
-		// Types of the runtime and of this engine: never cloned or filled as [Serializable] classes.
-		internal static bool IsFramework(Type type)
+		// Types of the runtime and of this engine: never filled.
+		static bool IsFramework(Type type)
 		{
 			string assembly = type.Assembly.GetName().Name;
 			return type.Assembly == typeof(Object).Assembly || assembly == "mscorlib" || assembly == "netstandard"
 				|| assembly.StartsWith("System") || assembly.StartsWith("Microsoft");
 		}
 
-		// Resources/Prefabs.json: { "ClassName": { "arrayField": 3, "stringField": "text", "objectField": false } }; base classes count too.
+		// Resources/Prefabs.json: { "ClassName": { "arrayField": 3, "stringField": "text", "objectField": false } }.
 		static JsonElement? Value(Type type, string field)
 		{
 			if (s_Data == null)
 			{
 				s_Data = new Dictionary<string, JsonElement>();
-				TextAsset asset = Resources.Load<TextAsset>("Prefabs");
-				if (asset != null)
-				{
-					var options = new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true };
-					foreach (JsonProperty p in JsonDocument.Parse(asset.text, options).RootElement.EnumerateObject())
-						s_Data[p.Name] = p.Value;
-				}
+				foreach (JsonProperty p in JsonDocument.Parse(Resources.Load<TextAsset>("Prefabs").text).RootElement.EnumerateObject())
+					s_Data[p.Name] = p.Value;
 			}
-			for (Type t = type; t != null; t = t.BaseType)
-			{
-				JsonElement entry, value;
-				if (s_Data.TryGetValue(t.Name, out entry) && entry.ValueKind == JsonValueKind.Object && entry.TryGetProperty(field, out value))
-					return value;
-			}
+			JsonElement entry, value;
+			if (s_Data.TryGetValue(type.Name, out entry) && entry.TryGetProperty(field, out value))
+				return value;
 			return null;
 		}
 
@@ -57,7 +48,7 @@ namespace UnityEngine
 			{
 				foreach (Type t in types)
 					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-						if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute)))
+						if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsDefined(typeof(NonSerializedAttribute)))
 							FillField(target, f, owner);
 			}
 			finally
@@ -88,13 +79,6 @@ namespace UnityEngine
 					array.SetValue(Make(type.GetElementType(), f.Name + "[" + i + "]", owner), i);
 				f.SetValue(target, array);
 			}
-			else if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
-			{
-				IList list = (IList)Activator.CreateInstance(type);
-				for (int i = 0; i < count; i++)
-					list.Add(Make(type.GetGenericArguments()[0], f.Name + "[" + i + "]", owner));
-				f.SetValue(target, list);
-			}
 			else
 			{
 				// false: the blank object starts inactive; a string names it (art: a blank placeholder texture).
@@ -109,29 +93,22 @@ namespace UnityEngine
 				return new Texture2D(1, 1) { name = name };
 			if (type == typeof(GameObject))
 				return Child(name, owner, active);
-			if (type == typeof(Transform))
-				return Child(name, owner, active).transform;
 			if (typeof(Component).IsAssignableFrom(type))
-			{
-				if (type.IsAbstract || type == typeof(Component) || type == typeof(Behaviour) || type == typeof(MonoBehaviour))
-					return null;
 				return Child(name, owner, active).AddComponent(type);
-			}
-			if (type.IsClass && type.IsDefined(typeof(SerializableAttribute), false) && !IsFramework(type) && !typeof(Object).IsAssignableFrom(type)
-				&& type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
+			if (type.IsDefined(typeof(SerializableAttribute), false) && !IsFramework(type))
 			{
 				object value = Activator.CreateInstance(type, true);
 				Fill(value, Child(name, owner));
 				return value;
 			}
-			return type.IsValueType ? Activator.CreateInstance(type) : null;
+			return null;
 		}
 
 		static GameObject Child(string name, GameObject owner, bool active = true)
 		{
 			GameObject go = new GameObject(name);
 			go.SetActive(active);
-			go.transform.SetParent(owner.transform, false);
+			go.transform.SetParent(owner.transform);
 			return go;
 		}
 	}

@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine: Mathf, Random, Time, Debug, Resources, Input, Application and PlayerPrefs.
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Text.Json;
 
@@ -11,12 +10,7 @@ namespace UnityEngine
 	{
 		public static float Clamp01(float value)
 		{
-			return Clamp(value, 0f, 1f);
-		}
-
-		public static float Clamp(float value, float min, float max)
-		{
-			return value < min ? min : value > max ? max : value;
+			return value < 0f ? 0f : value > 1f ? 1f : value;
 		}
 
 		public static int Clamp(int value, int min, int max)
@@ -29,34 +23,9 @@ namespace UnityEngine
 			return a > b ? a : b;
 		}
 
-		public static int Max(int a, int b)
-		{
-			return a > b ? a : b;
-		}
-
-		public static float Min(float a, float b)
-		{
-			return a < b ? a : b;
-		}
-
 		public static int Min(int a, int b)
 		{
 			return a < b ? a : b;
-		}
-
-		public static int FloorToInt(float f)
-		{
-			return (int)Math.Floor(f);
-		}
-
-		public static int CeilToInt(float f)
-		{
-			return (int)Math.Ceiling(f);
-		}
-
-		public static float Lerp(float a, float b, float t)
-		{
-			return a + (b - a) * Clamp01(t);
 		}
 	}
 
@@ -69,11 +38,6 @@ namespace UnityEngine
 		{
 			return max > min ? s_Random.Next(min, max) : min;
 		}
-
-		public static float Range(float min, float max)
-		{
-			return min + (float)s_Random.NextDouble() * (max - min);
-		}
 	}
 
 	// Game time: the player loop advances it 1/30 s a frame.
@@ -82,7 +46,6 @@ namespace UnityEngine
 		internal const float k_DeltaTime = 1f / 30f;
 		internal static double s_Time;
 		internal static int s_Frame;
-		static readonly Stopwatch s_Clock = Stopwatch.StartNew();
 
 		public static float deltaTime
 		{
@@ -92,16 +55,6 @@ namespace UnityEngine
 		public static float time
 		{
 			get { return (float)s_Time; }
-		}
-
-		public static float realtimeSinceStartup
-		{
-			get { return (float)s_Clock.Elapsed.TotalSeconds; }
-		}
-
-		public static int frameCount
-		{
-			get { return s_Frame; }
 		}
 	}
 
@@ -139,7 +92,7 @@ namespace UnityEngine
 
 	public static class Resources
 	{
-		static readonly string[] s_TextExtensions = { ".json", ".csv", ".txt", ".bytes", ".xml" };
+		static readonly string[] s_TextExtensions = { ".json", ".csv" };
 
 		// Text files from <app>/Resources; a texture that is not there is a blank placeholder.
 		public static T Load<T>(string path) where T : Object
@@ -150,7 +103,7 @@ namespace UnityEngine
 				{
 					string file = Path.Combine(AppContext.BaseDirectory, "Resources", path + extension);
 					if (File.Exists(file))
-						return (T)(Object)new TextAsset(File.ReadAllBytes(file)) { name = name };
+						return (T)(Object)new TextAsset(File.ReadAllText(file)) { name = name };
 				}
 			if (typeof(T).IsAssignableFrom(typeof(Texture2D)))
 				return (T)(Object)new Texture2D(1, 1) { name = name };
@@ -203,12 +156,6 @@ namespace UnityEngine
 			Debug.Log("LoadLevel " + name);
 		}
 
-		public static void Quit()
-		{
-			Player.Quit();
-			Environment.Exit(0);
-		}
-
 		internal static void RaiseLog(string condition, string stackTrace, LogType type)
 		{
 			LogCallback handler = logMessageReceived;
@@ -223,7 +170,6 @@ namespace UnityEngine
 		sealed class Store
 		{
 			public Dictionary<string, int> Int { get; set; } = new Dictionary<string, int>();
-			public Dictionary<string, float> Float { get; set; } = new Dictionary<string, float>();
 			public Dictionary<string, string> String { get; set; } = new Dictionary<string, string>();
 		}
 
@@ -250,12 +196,6 @@ namespace UnityEngine
 			return Data.Int.TryGetValue(key, out value) ? value : defaultValue;
 		}
 
-		public static float GetFloat(string key, float defaultValue = 0f)
-		{
-			float value;
-			return Data.Float.TryGetValue(key, out value) ? value : defaultValue;
-		}
-
 		public static string GetString(string key, string defaultValue = "")
 		{
 			string value;
@@ -269,13 +209,6 @@ namespace UnityEngine
 			Save();
 		}
 
-		public static void SetFloat(string key, float value)
-		{
-			Remove(key);
-			Data.Float[key] = value;
-			Save();
-		}
-
 		public static void SetString(string key, string value)
 		{
 			Remove(key);
@@ -283,26 +216,11 @@ namespace UnityEngine
 			Save();
 		}
 
-		public static bool HasKey(string key)
+		// A key holds one type of value.
+		static void Remove(string key)
 		{
-			return Data.Int.ContainsKey(key) || Data.Float.ContainsKey(key) || Data.String.ContainsKey(key);
-		}
-
-		public static void DeleteKey(string key)
-		{
-			if (Remove(key))
-				Save();
-		}
-
-		static bool Remove(string key)
-		{
-			return Data.Int.Remove(key) | Data.Float.Remove(key) | Data.String.Remove(key);
-		}
-
-		public static void DeleteAll()
-		{
-			s_Store = new Store();
-			Save();
+			Data.Int.Remove(key);
+			Data.String.Remove(key);
 		}
 
 		public static void Save()

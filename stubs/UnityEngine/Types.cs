@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine: value types, assets, Animation, ParticleSystem, KeyCode, LogType and attributes.
 using System;
-using System.Text;
 
 namespace UnityEngine
 {
@@ -42,34 +41,17 @@ namespace UnityEngine
 			this.b = b;
 			this.a = a;
 		}
-
-		public Color(float r, float g, float b) : this(r, g, b, 1f)
-		{
-		}
-
-		public static Color white
-		{
-			get { return new Color(1f, 1f, 1f, 1f); }
-		}
-
-		public static Color black
-		{
-			get { return new Color(0f, 0f, 0f, 1f); }
-		}
 	}
 
 	public class Texture : Object
 	{
-		public int width { get; protected set; }
-		public int height { get; protected set; }
 	}
 
+	// A blank placeholder: nothing is drawn here.
 	public class Texture2D : Texture
 	{
 		public Texture2D(int width, int height)
 		{
-			this.width = width;
-			this.height = height;
 		}
 	}
 
@@ -79,89 +61,62 @@ namespace UnityEngine
 
 	public class TextAsset : Object
 	{
-		readonly byte[] m_Bytes;
+		readonly string m_Text;
 
-		public TextAsset(string text)
+		internal TextAsset(string text)
 		{
-			m_Bytes = Encoding.UTF8.GetBytes(text);
-		}
-
-		internal TextAsset(byte[] bytes)
-		{
-			m_Bytes = bytes;
+			m_Text = text;
 		}
 
 		public string text
 		{
-			get { return Encoding.UTF8.GetString(m_Bytes).TrimStart('\uFEFF'); }
-		}
-
-		public byte[] bytes
-		{
-			get { return m_Bytes; }
+			get { return m_Text; }
 		}
 	}
 
-	// Clips have no length here: the last one played or queued is the one playing.
+	// Clips have no length here: the last one played or queued is the one playing, and Play() plays it again.
 	public class Animation : Behaviour
 	{
 		public string clip;
 
-		public bool isPlaying { get; private set; }
-
 		public bool Play()
 		{
-			isPlaying = true;
-			return true;
+			return clip != null;
 		}
 
 		public bool Play(string animation)
 		{
 			clip = animation;
-			return Play();
+			return true;
 		}
 
 		public void PlayQueued(string animation)
 		{
-			Play(animation);
+			clip = animation;
 		}
 
+		// Nothing runs on its own here, so there is nothing to stop.
 		public void Stop()
 		{
-			isPlaying = false;
 		}
 	}
 
+	// Particles are not drawn here.
 	public class ParticleSystem : Component
 	{
-		public bool isPlaying { get; private set; }
-
 		public void Play()
 		{
-			isPlaying = true;
-		}
-
-		public void Stop()
-		{
-			isPlaying = false;
 		}
 	}
 
 	public enum KeyCode
 	{
-		None = 0,
-		Backspace = 8,
-		Tab = 9,
-		Return = 13,
 		Escape = 27,
-		Space = 32,
-		Menu = 319,
 	}
 
 	public enum LogType
 	{
 		Error,
-		Assert,
 		Warning,
 		Log,
 		Exception,

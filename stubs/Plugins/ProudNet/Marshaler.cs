@@ -5,22 +5,16 @@ namespace Nettention.Proud
 	{
 		public static void Write(Message msg, bool value) { msg.Writer.Write(value); }
 		public static void Write(Message msg, byte value) { msg.Writer.Write(value); }
-		public static void Write(Message msg, short value) { msg.Writer.Write(value); }
 		public static void Write(Message msg, int value) { msg.Writer.Write(value); }
 		public static void Write(Message msg, long value) { msg.Writer.Write(value); }
 		public static void Write(Message msg, ulong value) { msg.Writer.Write(value); }
-		public static void Write(Message msg, float value) { msg.Writer.Write(value); }
-		public static void Write(Message msg, double value) { msg.Writer.Write(value); }
 		public static void Write(Message msg, string value) { msg.Writer.Write(value ?? string.Empty); }
 
 		public static void Read(Message msg, out bool value) { value = msg.Reader.ReadBoolean(); }
 		public static void Read(Message msg, out byte value) { value = msg.Reader.ReadByte(); }
-		public static void Read(Message msg, out short value) { value = msg.Reader.ReadInt16(); }
 		public static void Read(Message msg, out int value) { value = msg.Reader.ReadInt32(); }
 		public static void Read(Message msg, out long value) { value = msg.Reader.ReadInt64(); }
 		public static void Read(Message msg, out ulong value) { value = msg.Reader.ReadUInt64(); }
-		public static void Read(Message msg, out float value) { value = msg.Reader.ReadSingle(); }
-		public static void Read(Message msg, out double value) { value = msg.Reader.ReadDouble(); }
 		public static void Read(Message msg, out string value) { value = msg.Reader.ReadString(); }
 	}
 }

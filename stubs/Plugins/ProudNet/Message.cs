@@ -11,7 +11,6 @@ namespace Nettention.Proud
 
 	public enum RmiID : ushort
 	{
-		None = 0,
 	}
 
 	public class Message
