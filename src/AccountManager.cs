@@ -63,8 +63,8 @@ public class AccountManager
 	public bool CanPlayFreeSlotMachine { get { return m_extra.CanPlayFreeSlotMachine; } set { m_extra.CanPlayFreeSlotMachine = value; } }
 	public bool IsViewOfferForTapjoy { get { return m_extra.IsViewOfferForTapjoy; } }
 	public bool IsViewOfferForSuperSonic { get { return m_extra.IsViewOfferForSuperSonic; } }
-	public int InviteFriendCount { get { return m_extra.InviteFriendCount; } }
-	public int DailyInviteCnt { get { return m_extra.DailyInviteCnt; } }
+	public int InviteFriendCount { get { return m_extra.InviteFriendCount; } set { m_extra.InviteFriendCount = value; } }
+	public int DailyInviteCnt { get { return m_extra.DailyInviteCnt; } set { m_extra.DailyInviteCnt = value; } }
 	public int MinigamePlayPossibleCount { get { return m_extra.MinigamePlayPossibleCount; } }
 	public int MinigameRoulettePossibleCount { get { return m_extra.MinigameRoulettePossibleCount; } }
 	public int MinigameJackpotKingPossibleCount { get { return m_extra.MinigameJackpotKingPossibleCount; } }

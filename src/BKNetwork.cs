@@ -57,6 +57,7 @@ public class BKNetwork : MonoBehaviour
 
 		BowlingKingGS2C.Stub.RequestLoginAck = OnRequestLoginAck;
 		BowlingKingGS2C.Stub.CollectChipAck = OnCollectChipAck;
+		BowlingKingGS2C.Stub.NotifyFacebookInviteFriendResult = OnNotifyFacebookInviteFriendResult;
 		BowlingKingGS2C.Stub.NotifyPayReward = OnNotifyPayReward;
 		BowlingKingGS2C.Stub.NotifyPayPeriodicReward = OnNotifyPayPeriodicReward;
 		BowlingKingGS2C.Stub.NotifyRoulette = OnNotifyRoulette;
@@ -153,6 +154,11 @@ public class BKNetwork : MonoBehaviour
 		m_proxy.NotifyTwitterLogin(HostID.Server, RmiContext.ReliableSend);
 	}
 
+	public void NotifyFacebookInviteFriends(int inviteCount)
+	{
+		m_proxy.NotifyFacebookInviteFriends(HostID.Server, RmiContext.ReliableSend, inviteCount);
+	}
+
 	public void NotifyOfferwallClick(int offerwallType)
 	{
 		m_proxy.NotifyOfferwallClick(HostID.Server, RmiContext.ReliableSend, offerwallType);
@@ -216,6 +222,13 @@ public class BKNetwork : MonoBehaviour
 		// A copy, so a handler may remove itself while the list is walked.
 		foreach (Action callback in m_collectChipAcks.ToArray())
 			callback();
+		return true;
+	}
+
+	private bool OnNotifyFacebookInviteFriendResult(HostID remote, RmiContext rmiContext, int nDailyInviteCnt, int nInviteFriendCount)
+	{
+		AccountManager.Instance.DailyInviteCnt = nDailyInviteCnt;
+		AccountManager.Instance.InviteFriendCount = nInviteFriendCount;
 		return true;
 	}
 

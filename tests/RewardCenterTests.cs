@@ -204,6 +204,7 @@ public class RewardCenterTests : IDisposable
 		GameWorld.Click("tok-000/btnInvite");
 		Player.Run(0.2f);
 		Assert.Equal(new[] { "tok-001", "tok-002" }, Slots());
+		Assert.Equal("Invite friends: 100 chips each (2/50 today)", GameWorld.Text("labelInviteMsg"));
 		Assert.False(Shown("PanelPopupNotice"));
 		GameWorld.Click("tok-001/btnInvite");
 		Player.Run(0.2f);

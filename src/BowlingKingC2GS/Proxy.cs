@@ -7,6 +7,7 @@ namespace BowlingKingC2GS
 	{
 		private const string RmiName_RequestLogin = "RequestLogin";
 		private const string RmiName_CollectChipReq = "CollectChipReq";
+		private const string RmiName_NotifyFacebookInviteFriends = "NotifyFacebookInviteFriends";
 		private const string RmiName_NotifyTwitterLogin = "NotifyTwitterLogin";
 		private const string RmiName_NotifyADReward = "NotifyADReward";
 		private const string RmiName_RequestRankingList = "RequestRankingList";
@@ -30,6 +31,14 @@ namespace BowlingKingC2GS
 			__msg__.Write(RmiIDs.CollectChipReq);
 			Marshaler.Write(__msg__, nCollectType);
 			return RmiSend(new HostID[] { remote }, rmiContext, __msg__, RmiName_CollectChipReq, RmiIDs.CollectChipReq);
+		}
+
+		public bool NotifyFacebookInviteFriends(HostID remote, RmiContext rmiContext, int nInviteCount)
+		{
+			Message __msg__ = new Message();
+			__msg__.Write(RmiIDs.NotifyFacebookInviteFriends);
+			Marshaler.Write(__msg__, nInviteCount);
+			return RmiSend(new HostID[] { remote }, rmiContext, __msg__, RmiName_NotifyFacebookInviteFriends, RmiIDs.NotifyFacebookInviteFriends);
 		}
 
 		public bool NotifyTwitterLogin(HostID remote, RmiContext rmiContext)

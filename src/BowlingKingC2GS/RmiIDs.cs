@@ -9,6 +9,7 @@ namespace BowlingKingC2GS
 
 		public const RmiID RequestLogin = (RmiID)(Rmi_Base + 1);
 		public const RmiID CollectChipReq = (RmiID)(Rmi_Base + 18);
+		public const RmiID NotifyFacebookInviteFriends = (RmiID)(Rmi_Base + 19);
 		public const RmiID NotifyTwitterLogin = (RmiID)(Rmi_Base + 35);
 		public const RmiID NotifyADReward = (RmiID)(Rmi_Base + 39);
 		public const RmiID RequestRankingList = (RmiID)(Rmi_Base + 40);

@@ -23,7 +23,7 @@ namespace BowlingKingC2GS
 		public delegate bool RefreshActorDataReqDelegate(HostID remote, RmiContext rmiContext);
 		public delegate bool PlaySlotMachineReqDelegate(HostID remote, RmiContext rmiContext);
 		public delegate bool CollectChipReqDelegate(HostID remote, RmiContext rmiContext, int nCollectType);
-		public delegate bool NotifyFacebookInviteFriendsDelegate(HostID remote, RmiContext rmiContext);
+		public delegate bool NotifyFacebookInviteFriendsDelegate(HostID remote, RmiContext rmiContext, int nInviteCount);
 		public delegate bool NotifyStoreRateDelegate(HostID remote, RmiContext rmiContext);
 		public delegate bool NotifyFacebookLoginDelegate(HostID remote, RmiContext rmiContext);
 		public delegate bool NotifyFacebookLikeItDelegate(HostID remote, RmiContext rmiContext);
@@ -119,6 +119,7 @@ namespace BowlingKingC2GS
 		// The handlers the server sets; a message whose handler is not set reaches no one.
 		public static RequestLoginDelegate RequestLogin { set { requestLoginHandler = value; } }
 		public static CollectChipReqDelegate CollectChipReq { set { collectChipReqHandler = value; } }
+		public static NotifyFacebookInviteFriendsDelegate NotifyFacebookInviteFriends { set { notifyFacebookInviteFriendsHandler = value; } }
 		public static NotifyTwitterLoginDelegate NotifyTwitterLogin { set { notifyTwitterLoginHandler = value; } }
 		public static NotifyADRewardDelegate NotifyADReward { set { notifyADRewardHandler = value; } }
 		public static RequestRankingListDelegate RequestRankingList { set { requestRankingListHandler = value; } }
@@ -143,6 +144,11 @@ namespace BowlingKingC2GS
 			{
 				Marshaler.Read(msg, out int nCollectType);
 				return Invoke(remote, rmiID, RmiName_CollectChipReq, () => collectChipReqHandler?.Invoke(remote, RmiContext.ReliableSend, nCollectType));
+			}
+			case RmiIDs.NotifyFacebookInviteFriends:
+			{
+				Marshaler.Read(msg, out int nInviteCount);
+				return Invoke(remote, rmiID, RmiName_NotifyFacebookInviteFriends, () => notifyFacebookInviteFriendsHandler?.Invoke(remote, RmiContext.ReliableSend, nInviteCount));
 			}
 			case RmiIDs.NotifyTwitterLogin:
 				return Invoke(remote, rmiID, RmiName_NotifyTwitterLogin, () => notifyTwitterLoginHandler?.Invoke(remote, RmiContext.ReliableSend));

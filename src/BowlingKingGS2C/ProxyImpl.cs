@@ -79,6 +79,15 @@ namespace BowlingKingGS2C
 			return RmiSend(new HostID[] { remote }, rmiContext, __msg__, RmiName_CashShopEventInfoAck, RmiIDs.CashShopEventInfoAck);
 		}
 
+		public bool NotifyFacebookInviteFriendResult(HostID remote, RmiContext rmiContext, int nDailyInviteCnt, int nInviteFriendCount)
+		{
+			Message __msg__ = new Message();
+			__msg__.Write(RmiIDs.NotifyFacebookInviteFriendResult);
+			Marshaler.Write(__msg__, nDailyInviteCnt);
+			Marshaler.Write(__msg__, nInviteFriendCount);
+			return RmiSend(new HostID[] { remote }, rmiContext, __msg__, RmiName_NotifyFacebookInviteFriendResult, RmiIDs.NotifyFacebookInviteFriendResult);
+		}
+
 		public bool JoinBowlingRushGameAck(HostID remote, RmiContext rmiContext, int nErrorCode)
 		{
 			Message __msg__ = new Message();

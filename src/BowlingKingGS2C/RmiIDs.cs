@@ -25,6 +25,7 @@ namespace BowlingKingGS2C
 		public const RmiID NotifyPayPeriodicReward = (RmiID)(Rmi_Base + 53);
 		public const RmiID NotifyRoulette = (RmiID)(Rmi_Base + 58);
 		public const RmiID CashShopEventInfoAck = (RmiID)(Rmi_Base + 92);
+		public const RmiID NotifyFacebookInviteFriendResult = (RmiID)(Rmi_Base + 93);
 		public const RmiID JoinBowlingRushGameAck = (RmiID)(Rmi_Base + 120);
 		public const RmiID ChangeGameServerReq = (RmiID)(Rmi_Base + 125);
 	}

@@ -99,7 +99,7 @@ namespace BowlingKingGS2C
 		public delegate bool NotifyChangeExpireTimeAckDelegate(HostID remote, RmiContext rmiContext);
 		public delegate bool NotifyWeeklyChallengeFriendStateDelegate(HostID remote, RmiContext rmiContext);
 		public delegate bool CashShopEventInfoAckDelegate(HostID remote, RmiContext rmiContext, bool bIsEvent);
-		public delegate bool NotifyFacebookInviteFriendResultDelegate(HostID remote, RmiContext rmiContext);
+		public delegate bool NotifyFacebookInviteFriendResultDelegate(HostID remote, RmiContext rmiContext, int nDailyInviteCnt, int nInviteFriendCount);
 		public delegate bool RequestJackpotKingTopRankingAckDelegate(HostID remote, RmiContext rmiContext);
 		public delegate bool RequestJackpotKingSeasonInfoAckDelegate(HostID remote, RmiContext rmiContext);
 		public delegate bool JoinJackpotKingGameAckDelegate(HostID remote, RmiContext rmiContext);
@@ -163,6 +163,7 @@ namespace BowlingKingGS2C
 		public static NotifyPayPeriodicRewardDelegate NotifyPayPeriodicReward { set { notifyPayPeriodicRewardHandler = value; } }
 		public static NotifyRouletteDelegate NotifyRoulette { set { notifyRouletteHandler = value; } }
 		public static CashShopEventInfoAckDelegate CashShopEventInfoAck { set { cashShopEventInfoAckHandler = value; } }
+		public static NotifyFacebookInviteFriendResultDelegate NotifyFacebookInviteFriendResult { set { notifyFacebookInviteFriendResultHandler = value; } }
 		public static JoinBowlingRushGameAckDelegate JoinBowlingRushGameAck { set { joinBowlingRushGameAckHandler = value; } }
 		public static ChangeGameServerReqDelegate ChangeGameServerReq { set { changeGameServerReqHandler = value; } }
 		public static NotifySendChatDelegate NotifySendChat { set { notifySendChatHandler = value; } }
@@ -299,6 +300,12 @@ namespace BowlingKingGS2C
 			{
 				Marshaler.Read(msg, out bool bIsEvent);
 				return Invoke(remote, rmiID, RmiName_CashShopEventInfoAck, () => cashShopEventInfoAckHandler?.Invoke(remote, RmiContext.ReliableSend, bIsEvent));
+			}
+			case RmiIDs.NotifyFacebookInviteFriendResult:
+			{
+				Marshaler.Read(msg, out int nDailyInviteCnt);
+				Marshaler.Read(msg, out int nInviteFriendCount);
+				return Invoke(remote, rmiID, RmiName_NotifyFacebookInviteFriendResult, () => notifyFacebookInviteFriendResultHandler?.Invoke(remote, RmiContext.ReliableSend, nDailyInviteCnt, nInviteFriendCount));
 			}
 			case RmiIDs.JoinBowlingRushGameAck:
 			{

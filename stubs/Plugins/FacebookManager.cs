@@ -122,6 +122,12 @@ public class FacebookManager : MonoBehaviour
 				}
 			}
 			Debug.Log("Facebook: invited " + inviteTokens.Length + " friends: " + message);
+			// The game server counts the friends invited for the first time.
+			int newCount = inviteTokens.Length - overlapIds.Count;
+			if (newCount > 0)
+			{
+				BKNetwork.Instance.NotifyFacebookInviteFriends(newCount);
+			}
 		}
 		callback(m_isLoggedIn, inviteTokens, overlapIds);
 	}

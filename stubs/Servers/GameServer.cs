@@ -27,6 +27,7 @@ namespace Servers
 			BowlingKingC2GS.Stub.BeforeRmiInvocation = summary => Console.WriteLine("[server] " + summary.rmiName + " from host " + (int)summary.hostID);
 			BowlingKingC2GS.Stub.RequestLogin = (remote, context, uid) => Of(remote).OnRequestLogin(remote, uid);
 			BowlingKingC2GS.Stub.CollectChipReq = (remote, context, type) => Of(remote).OnCollectChipReq(remote, type);
+			BowlingKingC2GS.Stub.NotifyFacebookInviteFriends = (remote, context, count) => Of(remote).OnNotifyFacebookInviteFriends(remote, count);
 			BowlingKingC2GS.Stub.ReqeuestRouletteStart = (remote, context) => Of(remote).OnRouletteStart(remote);
 			BowlingKingC2GS.Stub.JoinBowlingRushGameReq = (remote, context, costType) => Of(remote).OnJoinBowlingRushGameReq(remote, costType);
 			BowlingKingC2GS.Stub.NotifyADReward = (remote, context, rewardType, placement) => Of(remote).PayReward(remote, (CommonDefine.RewardType)rewardType);
@@ -144,6 +145,14 @@ namespace Servers
 				error = COMMON_ERROR_CODE.ERROR_SUCCESS;
 			}
 			return m_proxy.CollectChipAck(remote, m_context, (int)error, a.Get("chip"), a.At("collect"));
+		}
+
+		private bool OnNotifyFacebookInviteFriends(HostID remote, int inviteCount)
+		{
+			Account a = m_sessions[remote];
+			a.Add("dailyInvite", inviteCount);
+			a.Add("inviteFriend", inviteCount);
+			return m_proxy.NotifyFacebookInviteFriendResult(remote, m_context, (int)a.Get("dailyInvite"), (int)a.Get("inviteFriend"));
 		}
 
 		private bool OnRouletteStart(HostID remote)
