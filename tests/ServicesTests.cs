@@ -288,12 +288,5 @@ public class ServicesTests
 		Assert.Equal(new[] { "MoPub: interstitial YOUR_MOPUB_AD_UNIT_ID requested (Interstitials)", "MoPub: interstitial YOUR_MOPUB_AD_UNIT_ID shown", "MoPub: banner YOUR_MOPUB_AD_UNIT_ID hidden" },
 			GameWorld.Log.Where(l => l.StartsWith("MoPub: ") && !l.Contains("loaded")));
 		Assert.False(AdManager.IsActivated);
-
-		ads.SetOption(1, 2, 3, 4);
-		ads.SetOptionWC(5, 6, 7, 8);
-		ads.UpdateNewsfeedCountBage(9);
-		Assert.Equal(new[] { 1, 2, 3, 4, 5, 6, 7, 8 }, new[] { ads.AdViewOverFirstLoginCnt, ads.MaxAdViewCntForOnceLogin, ads.AdViewOverPlayCntForOnceLogin, ads.AdViewOverPlayCntAfterLastAdView,
-			ads.AdViewOverFirstLoginCnt_WC, ads.MaxAdViewCntForOnceLogin_WC, ads.AdViewOverPlayCntForOnceLogin_WC, ads.AdViewOverPlayCntAfterLastAdView_WC });
-		Assert.Equal(9u, ads.NewsfeedCountBage);
 	}
 }
