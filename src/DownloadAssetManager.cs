@@ -4,9 +4,6 @@ using UnityEngine;
 
 public class DownloadAssetManager
 {
-	// The game's downloadable assets.
-	private static readonly string[] s_assetNames = { "Hurdle", "Stage_BowlingRush" };
-
 	static DownloadAssetManager s_instance = null;
 
 	public static DownloadAssetManager Instance
@@ -31,17 +28,10 @@ public class DownloadAssetManager
 		return File.Exists(Path.Combine(DownloadPath, assetName));
 	}
 
-	// Downloads the named asset again, then every other asset still missing.
+	// Downloads the named asset again.
 	public void RefreshAssetLoad(string assetName)
 	{
 		Download(assetName);
-		foreach (string name in s_assetNames)
-		{
-			if (name != assetName && !IsAsset(name))
-			{
-				Download(name);
-			}
-		}
 	}
 
 	private void Download(string assetName)

@@ -31,7 +31,7 @@ public class LibraManager : MonoBehaviour
         {
             if (null == m_instance)
             {
-                m_instance = new LibraManager();
+                m_instance = new GameObject("LibraManager").AddComponent<LibraManager>();
             }
 
             return m_instance;

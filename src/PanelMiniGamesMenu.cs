@@ -375,7 +375,7 @@ public class PanelMiniGamesMenu : UIPopupPanel
 			{
 				PopupUI.Instance.OpenNotice(Localization.Get("PanelJackpotKing_StageDownload_Title"),
 											Localization.Get("PanelJackpotKing_StageDownload_Msg"),
-											RefreshLoadAsset, null );
+											() => { RefreshLoadAsset(); DownloadAssetManager.Instance.RefreshAssetLoad("Stage_BowlingRush"); }, null );
 			}
 			else
 			{

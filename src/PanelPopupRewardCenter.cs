@@ -473,12 +473,12 @@ public class PanelPopupRewardCenter : UIPopupPanel
 		if (success)
 		{
 			// The invite tab is rebuilt only after the friend list has loaded. The touch defence
-			// opened below is closed by the coroutine once loading finishes.
+			// opened here is closed by the coroutine once loading finishes.
+			PopupUI.Instance.OpenTouchDefence(60);
+
 			StartCoroutine(WaitFacebookFriendLoaded());
 
 			btnFacebookLogin.SetActive(false);
-	        
-			PopupUI.Instance.OpenTouchDefence(60);
 		}
 	}
 

@@ -135,9 +135,12 @@ public class PhaseMainmenu : PhaseBase
 		panelTopMenu.OutNow();
 		panelBottomMenu.OutNow();
 		panelStageSelect.OutNow();
+		panelTrickShotStageSelect.OutNow();
+		panelQuickFireStageSelect.OutNow();
 		panelStageSelectArrow.OutNow();
         m_SelectMainMenu.OutNow();
 		panelMiniGameIcon.OutNow();
+		panelFacebookIcon.OutNow();
 		panelMyRank.OutNow();
 		panelMyRankStage.OutNow();
 		panelEquipmentIcon.OutNow();
@@ -444,7 +447,7 @@ public class PhaseMainmenu : PhaseBase
 		bool isUpdateMainEvent = false;
 		if (ABTestManager.Instance.GetTutorialNewVersion)
 		{
-			if (AccountManager.Instance.IsNewInstaller && 
+			if (!AccountManager.Instance.IsNewInstaller ||
 			    AccountManager.Instance.ConnectCount > 1 && 
 			    AccountManager.Instance.IsTutorialWin)
 			{

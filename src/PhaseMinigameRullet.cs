@@ -158,10 +158,11 @@ public class PhaseMinigameRullet : PhaseBase
 	private void OnPlaySpin(int spinCount)
 	{
 		// Cash is checked before every spin in a chain. A shortfall clears the remaining count, so
-		// the next PlayReady takes the idle path instead of spinning again.
+		// PlayReady takes the idle path instead of spinning again.
 		if(AccountManager.Instance.Cash < RouletteInfoManager.Instance.NeedCash)
 		{
 			m_remainSpinCount = 0;
+			PlayReady();
 			ShopUI.Instance.OpenCashShop();
 			return;
 		}

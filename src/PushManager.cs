@@ -94,11 +94,12 @@ public class PushManager : MonoBehaviour
 
     /// <summary>
     /// On quit only the return reminders are scheduled, not the collect, stamina or slot
-    /// notifications.
+    /// notifications, and none while push is turned off.
     /// </summary>
     void OnApplicationQuit()
     {
-        MakeCallBackPush();
+        if (OptionManager.Instance.IsPushOn)
+            MakeCallBackPush();
     }
 
     /// <summary>

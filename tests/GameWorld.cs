@@ -70,6 +70,12 @@ public static class GameWorld
 		}
 	}
 
+	// The user's A/B group of a trial, as Libra would answer it.
+	public static void Group(string trial, int type)
+	{
+		((Dictionary<string, int>)typeof(ABTestManager).GetField("m_groupTypes", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ABTestManager.Instance))[trial] = type;
+	}
+
 	public static void RunUntil(Func<bool> done, float seconds)
 	{
 		for (float t = 0; !done(); t += 1f / 30)

@@ -166,6 +166,8 @@ public class MainMenuTests
 	public void ReentryOffersTheSurveyAndReportsARestoredPurchase()
 	{
 		Start();
+		// Under the new tutorial a returning user gets the event popups too.
+		GameWorld.Group("TutorialNewVersion", 1);
 		InAppManager.Instance.RestoreProductID = "cash_02";
 		Reenter();
 		Assert.Equal("Survey, Purchase", Titles());
@@ -247,6 +249,18 @@ public class MainMenuTests
 		GameWorld.Click("PanelPopupNotice/btnOk");
 		Assert.True(On("PanelStageSelect"));
 		Assert.False(On("PanelMainMenu"));
+	}
+
+	[Fact]
+	public void LeavingThePhaseFromTrickShotStageSelectTakesOutItsPanels()
+	{
+		Start();
+		PhaseMainmenu.SetState(PhaseMainmenu.State.StageSelect_TrickShot);
+		Player.Run(0.3f);
+		Shown(true, "PanelTrickShotStageSelect", "PanelFacebookIcon");
+		PhaseManager.Instance.ChangePhase(CommonDefine.Phase.MinigameRullet);
+		Player.Run(0.3f);
+		Shown(false, "PanelTrickShotStageSelect", "PanelFacebookIcon", "PanelStageSelectArrow");
 	}
 
 	[Fact]

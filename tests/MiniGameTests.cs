@@ -25,12 +25,6 @@ public class MiniGameTests
 	// The account's counts as the server sent them; changed here as a later answer would.
 	static CActorInfo_Extra Extra { get { return (CActorInfo_Extra)typeof(AccountManager).GetField("m_extra", Hidden).GetValue(AccountManager.Instance); } }
 
-	// The user's A/B group of a trial, as Libra would answer it.
-	static void Group(string trial, int type)
-	{
-		((Dictionary<string, int>)typeof(ABTestManager).GetField("m_groupTypes", Hidden).GetValue(ABTestManager.Instance))[trial] = type;
-	}
-
 	static void OpenMenu()
 	{
 		Click("PanelMainMenu/btnMiniGame");

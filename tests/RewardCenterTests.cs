@@ -196,6 +196,18 @@ public class RewardCenterTests : IDisposable
 	}
 
 	[Fact]
+	public void LoginAnsweredWithTheFriendListLoadedAlreadyReleasesTheBlock()
+	{
+		Open();
+		GameWorld.Click("btnInviteFriends");
+		FacebookManager.Instance.Login(null, true);
+		GameWorld.RunUntil(() => FacebookManager.Instance.IsFriendListLoaded, 1);
+		GameWorld.Click("btnFacebookLogin");
+		GameWorld.RunUntil(() => !Blocked, 2);
+		Assert.Equal(4, Slots().Count);
+	}
+
+	[Fact]
 	public void InvitingOneRemovesItsSlotAndAFriendInvitedBeforeComesBackByName()
 	{
 		Open();

@@ -93,7 +93,7 @@ public class ServicesTests
 			Assert.InRange(full.Item2, seconds - 10, seconds);
 	}
 
-	// Reminders 1000..1008 at 24 h .. 21 d, none for Korean; with push off a pause only cancels.
+	// Reminders 1000..1008 at 24 h .. 21 d, none for Korean; with push off a pause only cancels and a quit schedules none.
 	[Theory]
 	[InlineData("English", 1)]
 	[InlineData("Korean", 1)]
@@ -108,19 +108,21 @@ public class ServicesTests
 			if (push == 0)
 			{
 				Assert.StartsWith("Local notifications cancelled", Assert.Single(GameWorld.Log, l => l.StartsWith("Local notification")));
-				return;
 			}
-			Assert.Equal(new[] { PushManager.pushid_FreeSlotMachine, PushManager.pushid_FullStamina }, due.Take(2).Select(n => n.Item1));
-			List<Tuple<int, int>> reminders = due.Skip(2).ToList();
-			if (language == "Korean")
-				Assert.Empty(reminders);
 			else
-				Assert.Equal(Reminders.Zip(ReminderHours, (id, h) => Tuple.Create(id, h * 3600)), reminders);
+			{
+				Assert.Equal(new[] { PushManager.pushid_FreeSlotMachine, PushManager.pushid_FullStamina }, due.Take(2).Select(n => n.Item1));
+				List<Tuple<int, int>> reminders = due.Skip(2).ToList();
+				if (language == "Korean")
+					Assert.Empty(reminders);
+				else
+					Assert.Equal(Reminders.Zip(ReminderHours, (id, h) => Tuple.Create(id, h * 3600)), reminders);
+			}
 
 			Player.Pause(false);
 			GameWorld.Log.Clear();
 			Player.Quit();
-			Assert.Equal(language == "Korean" ? new int[0] : Reminders, Ids());
+			Assert.Equal(language == "Korean" || push == 0 ? new int[0] : Reminders, Ids());
 		}
 		finally
 		{
