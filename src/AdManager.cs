@@ -15,7 +15,7 @@ public class AdManager : MonoBehaviour {
     private TapjoyUnity.TJPlacement m_pTJCashPlacement;
 
 
-    private bool m_bIsbIsTJCashOfferWall = false;
+    private bool m_bIsTJCashOfferWall = false;
     private bool m_bIsTJReqConnect = false;
 
 
@@ -213,7 +213,7 @@ public class AdManager : MonoBehaviour {
         // (connect failure, request failure, no content, content shown or dismissed) calls
         // CloseTouchDefence to release it.
         UIPopupPanelManager.Instance.SetInputDefenceBlackBack(true, 10.0f);
-        m_bIsbIsTJCashOfferWall = bIsTJCash;
+        m_bIsTJCashOfferWall = bIsTJCash;
 
         if (!Tapjoy.IsConnected) {
             // Marks that this call started the connect, so HandleConnectSuccess goes on to open

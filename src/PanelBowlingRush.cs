@@ -81,8 +81,8 @@ public class PanelBowlingRush : UIPopupPanel
         SetWeekRankReward();
 
         SetStateInfo();
-        m_strPlayCashNum.text = ShardConfigInfo.Instance.BowlingRush_ntryfee_amount.ToString();
-        m_strPlayChipNum.text = ShardConfigInfo.Instance.BwolingRush_entryfee_amount.ToString("#,###");
+        m_strPlayCashNum.text = ShardConfigInfo.Instance.BowlingRush_cash_entryfee_amount.ToString();
+        m_strPlayChipNum.text = ShardConfigInfo.Instance.BowlingRush_chip_entryfee_amount.ToString("#,###");
 
         // Cancelled by this same method name in OnOut; renaming the method breaks both calls.
         InvokeRepeating("UpdateRestorePlayTime", 1.0f, 1.0f);
@@ -308,17 +308,17 @@ public class PanelBowlingRush : UIPopupPanel
     private bool m_bEndAdsPlay = false;
     private void JoinBowlingRushGameAck(int i32ErrorCode)
     {
-        BowlingKingCommon.COMMON_ERROR_CODE errorCore = (BowlingKingCommon.COMMON_ERROR_CODE)i32ErrorCode;
+        BowlingKingCommon.COMMON_ERROR_CODE errorCode = (BowlingKingCommon.COMMON_ERROR_CODE)i32ErrorCode;
         // Cleared on every ack and set again only by a successful ad-paid entry, so a failed join
         // never triggers the hot deal.
         m_bEndAdsPlay = false;
-        if ((int)errorCore == (int)BowlingKingCommon.COMMON_ERROR_CODE.ERROR_SUCCESS)
+        if ((int)errorCode == (int)BowlingKingCommon.COMMON_ERROR_CODE.ERROR_SUCCESS)
         {
             AudioManager.Instance.StopOutgameBGM();
             if ((int)m_beginType == 1)
             {
                 PanelMiniGamesMenu._BowlingRushRemainPlayCnt--;
-                AccountManager.Instance.Chip -= ShardConfigInfo.Instance.BwolingRush_entryfee_amount;
+                AccountManager.Instance.Chip -= ShardConfigInfo.Instance.BowlingRush_chip_entryfee_amount;
             }
             else if ((int)m_beginType == 2)
             {
@@ -328,7 +328,7 @@ public class PanelBowlingRush : UIPopupPanel
             }
             else if ((int)m_beginType == 3)
             {
-                AccountManager.Instance.Cash -= ShardConfigInfo.Instance.BowlingRush_ntryfee_amount;
+                AccountManager.Instance.Cash -= ShardConfigInfo.Instance.BowlingRush_cash_entryfee_amount;
             }
 
             m_beginType = 0;
@@ -337,7 +337,7 @@ public class PanelBowlingRush : UIPopupPanel
         }
         else
         {
-            PopupUI.Instance.OpenNotice(Localization.Get("PanelPopupFail_Notice"), Localization.Get(errorCore.ToString()));
+            PopupUI.Instance.OpenNotice(Localization.Get("PanelPopupFail_Notice"), Localization.Get(errorCode.ToString()));
         }
     }
     #endregion
@@ -364,7 +364,7 @@ public class PanelBowlingRush : UIPopupPanel
             if (PanelMiniGamesMenu._BowlingRushRemainPlayCnt > 0)
             {
                 // Without enough chips, no request is sent and only the shop opens.
-                if (AccountManager.Instance.Chip >= ShardConfigInfo.Instance.BwolingRush_entryfee_amount)
+                if (AccountManager.Instance.Chip >= ShardConfigInfo.Instance.BowlingRush_chip_entryfee_amount)
                 {
                     // m_beginType records which cost was requested. JoinBowlingRushGameAck deducts
                     // that cost only when the server accepts, then resets it to 0.
@@ -401,7 +401,7 @@ public class PanelBowlingRush : UIPopupPanel
 
     void onClickOKChipNotic()	// 보유금 확인.
 	{
-		if(AccountManager.Instance.Cash >= ShardConfigInfo.Instance.BowlingRush_ntryfee_amount)	// Cash가 있는 상태이면
+		if(AccountManager.Instance.Cash >= ShardConfigInfo.Instance.BowlingRush_cash_entryfee_amount)	// Cash가 있는 상태이면
 		{
 			m_beginType = 3;
 			// 用cash play GameKing

@@ -37,7 +37,7 @@ public class PanelMinigameBadge : MonoBehaviourObject
 	{
 		while (true)
 		{
-			UpdateBadge(MinigmaePossibleCount());
+			UpdateBadge(MinigamePossibleCount());
 			// With IsDeliberate set, no countdown runs, and SetFreeSlotMachineTime shows the free
 			// text instead.
 			if( !AccountManager.Instance.IsDeliberate )
@@ -97,7 +97,7 @@ public class PanelMinigameBadge : MonoBehaviourObject
 
 	public void UpdateData()
 	{
-		int count = MinigmaePossibleCount();
+		int count = MinigamePossibleCount();
 		PlayBadge(count);
 	}
 
@@ -106,7 +106,7 @@ public class PanelMinigameBadge : MonoBehaviourObject
 	/// equals 2, Bowling Rush when it is disabled. With IsDeliberate set, only Jackpot King and
 	/// Bowling Rush count. Example: jackpot 3 plus rush 2 gives 5 before MaxBageView.
 	/// </summary>
-	int MinigmaePossibleCount()
+	int MinigamePossibleCount()
 	{
 		int count = 0;
 

@@ -260,10 +260,10 @@ public class PhaseMainmenu : PhaseBase
 		}
 		
 		// Runs even during the tutorial, so a restored purchase is always reported on entry.
-		UpdateRestorePurcahsePopup();
+		UpdateRestorePurchasePopup();
 	}
 
-	private void UpdateRestorePurcahsePopup()
+	private void UpdateRestorePurchasePopup()
 	{
 		if (!string.IsNullOrEmpty(InAppManager.Instance.RestoreProductID))
 		{

@@ -30,8 +30,8 @@ public class ShardConfigInfo
 	private bool GetBool(string key) { return Convert.ToBoolean(m_values[key]); }
 
 	public int BowlingRushOpenLevel { get { return GetInt("BowlingRushOpenLevel"); } }
-	public int BowlingRush_ntryfee_amount { get { return GetInt("BowlingRush_ntryfee_amount"); } }
-	public int BwolingRush_entryfee_amount { get { return GetInt("BwolingRush_entryfee_amount"); } }
+	public int BowlingRush_cash_entryfee_amount { get { return GetInt("BowlingRush_cash_entryfee_amount"); } }
+	public int BowlingRush_chip_entryfee_amount { get { return GetInt("BowlingRush_chip_entryfee_amount"); } }
 	public int BowlingRush_freechance_amount { get { return GetInt("BowlingRush_freechance_amount"); } }
 	public int BowlingRush_freechance_period { get { return GetInt("BowlingRush_freechance_period"); } }
 	public int BowlingRush_adentry_amount { get { return GetInt("BowlingRush_adentry_amount"); } }
