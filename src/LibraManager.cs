@@ -72,7 +72,7 @@ public class LibraManager : MonoBehaviour
        var reqHeader = new System.Collections.Specialized.NameValueCollection();
        reqHeader.Add("userid", m_UID);
 
-        string url = (Environment.GetEnvironmentVariable("LIBRA_URL") ?? "http://abtest.example:8080/") + "12";
+        string url = (Environment.GetEnvironmentVariable("LIBRA_URL") ?? "http://abtest.example:8080/") + GameId;
         // m_result is null when the request failed without any response body.
         m_result = DoGET(url, queryParam, reqHeader);
     }

@@ -312,21 +312,21 @@ public class PanelBowlingRush : UIPopupPanel
         // Cleared on every ack and set again only by a successful ad-paid entry, so a failed join
         // never triggers the hot deal.
         m_bEndAdsPlay = false;
-        if ((int)errorCode == (int)BowlingKingCommon.COMMON_ERROR_CODE.ERROR_SUCCESS)
+        if (errorCode == BowlingKingCommon.COMMON_ERROR_CODE.ERROR_SUCCESS)
         {
             AudioManager.Instance.StopOutgameBGM();
-            if ((int)m_beginType == 1)
+            if (m_beginType == 1)
             {
                 PanelMiniGamesMenu._BowlingRushRemainPlayCnt--;
                 AccountManager.Instance.Chip -= ShardConfigInfo.Instance.BowlingRush_chip_entryfee_amount;
             }
-            else if ((int)m_beginType == 2)
+            else if (m_beginType == 2)
             {
                 // 电影播放后 再次进入到这个页面时候显示 热度球活动
                 PanelMiniGamesMenu._BowlingRushRemainViewADCnt--;
                 m_bEndAdsPlay = true;
             }
-            else if ((int)m_beginType == 3)
+            else if (m_beginType == 3)
             {
                 AccountManager.Instance.Cash -= ShardConfigInfo.Instance.BowlingRush_cash_entryfee_amount;
             }

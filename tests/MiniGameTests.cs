@@ -189,7 +189,7 @@ public class MiniGameTests
 		Assert.True(Shown("PanelMiniGamesMenu"));
 	}
 
-	// Bowling Rush's back handler must leave the back button when the panel closes (GAPS.md).
+	// Bowling Rush's back handler must leave the back button when the panel closes.
 	[Fact]
 	public void BackAfterBowlingRushThenRouletteChangesPhaseOnce()
 	{
